@@ -1,0 +1,1 @@
+public enum Samples : int { None, Samples2, Samples4, Samples8, Samples16, Samples32, RotatedDisc }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TouchToMouse : MonoBehaviour
+{
+	public TouchToMouse()
+	{
+	}
+}
