@@ -1,7 +1,6 @@
 using UnityEngine;
 using Soomla.Store;
 using Holoville.HOTween;        //tweening library
-using PathologicalGames;        //Poolmanager namespace
 
 public class BckgndAnimEvents : MonoBehaviour {
     // Use this for initialization

@@ -236,4 +236,6 @@ public class InstructionPanel : MonoBehaviour
 			lumb.SetActive(false);
 	}
 
+	void OnMouseUp () { if (isActive) Dismiss (); }
+
 }

@@ -57,7 +57,7 @@ public class CakeManager : MonoBehaviour {
 		StartCoroutine(PlayAnimRoutine(go, clip, delay));
 	}
 	
-	public void sound_g2_oil(float QueDel)
+	public void sound_g2_oil(float QueDel = 0f)
     {
 		PlaySound(g2_oil, QueDel);
     }
@@ -65,7 +65,7 @@ public class CakeManager : MonoBehaviour {
     {
 		PlaySound(g2_sugar, QueDel);
 	}
-	public void sound_g2_flour(float QueDel)
+	public void sound_g2_flour(float QueDel = 0f)
     {
 		PlaySound(g2_flour, QueDel);
     }
@@ -73,7 +73,7 @@ public class CakeManager : MonoBehaviour {
     {
 		PlaySound(g2_egg, QueDel);
     }
-	public void sound_g2_fast(float QueDel)
+	public void sound_g2_fast(float QueDel = 0f)
     {
 		PlaySound(g2_fast, QueDel);
     }

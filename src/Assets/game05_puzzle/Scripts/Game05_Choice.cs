@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// A choice button of the puzzle menu: a picture (isPicture, value = picture index) or a size
+/// (value rows by columns). A tap tells the PuzzleManager and marks this choice among its kind.
+/// </summary>
+public class Game05_Choice : MonoBehaviour {
+	public bool isPicture;
+	public int value;
+	public int columns;
+
+	void OnMouseDown () {
+		PuzzleManager pm = GameObject.Find("PuzzleManager").GetComponent<PuzzleManager>();
+		if (isPicture)
+			pm.setSceneIndex(value);
+		else
+			pm.setPuzzleNumber(value, columns);
+
+		foreach (Game05_Choice c in transform.parent.GetComponentsInChildren<Game05_Choice>())
+			if (c.isPicture == isPicture)
+				c.GetComponent<SpriteRenderer>().color = (c == this) ? Color.white : new Color(1f, 1f, 1f, 0.5f);
+	}
+}

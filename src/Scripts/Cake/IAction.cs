@@ -1,0 +1,6 @@
+public interface IAction {
+	bool isUndoable();
+	bool doIt();
+	bool undo();
+	bool redo();
+}

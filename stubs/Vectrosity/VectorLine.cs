@@ -1,0 +1,81 @@
+// Stand-in for Vectrosity's VectorLine (line renderer): keeps the points, the drawn range and the
+// end caps, and a GameObject for the line; draws nothing.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Vectrosity
+{
+	public enum EndCap { None, Front, Back, Both, Mirror }
+	public enum LineType { Continuous, Discrete }
+	public enum Joins { Fill, Weld, None }
+
+	public class VectorLine
+	{
+		static readonly Dictionary<string, EndCap> endCaps = new Dictionary<string, EndCap>();
+
+		public Vector3[] points3;
+		public Material material;
+		public float lineWidth;
+		public GameObject vectorObject;
+		public int minDrawIndex;
+		public int maxDrawIndex;
+		public int drawEnd;
+		// highest point index drawn so far (-1: nothing drawn)
+		public int drawnTo = -1;
+		string cap;
+
+		public VectorLine(string name, Vector3[] points, Material material, float width, LineType lineType, Joins joins)
+		{
+			points3 = points;
+			this.material = material;
+			lineWidth = width;
+			maxDrawIndex = points.Length - 1;
+			vectorObject = new GameObject(name);
+		}
+
+		public string endCap
+		{
+			get { return cap; }
+			set
+			{
+				if (!string.IsNullOrEmpty(value) && !endCaps.ContainsKey(value))
+					Debug.LogError("VectorLine: end cap \"" + value + "\" is not set up");
+				else cap = value;
+			}
+		}
+
+		public bool active
+		{
+			get { return vectorObject.active; }
+			set { vectorObject.SetActive(value); }
+		}
+
+		public void Draw3D()
+		{
+			int last = System.Math.Min(maxDrawIndex, points3.Length - 1);
+			if (last >= minDrawIndex && last > drawnTo) drawnTo = last;
+		}
+
+		public static void SetEndCap(string name, EndCap capType, Material material, Texture2D texture)
+		{
+			endCaps[name] = capType;
+		}
+
+		public static void RemoveEndCap(string name)
+		{
+			endCaps.Remove(name);
+		}
+
+		// Lines are drawn by no camera here.
+		public static void SetCamera()
+		{
+		}
+
+		public static void Destroy(ref VectorLine line)
+		{
+			if (line == null) return;
+			Object.Destroy(line.vectorObject);
+			line = null;
+		}
+	}
+}
