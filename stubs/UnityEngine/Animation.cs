@@ -1,6 +1,7 @@
 // Stand-in for Unity 4's legacy Animation: clips with a length, a wrap mode, events (function names sent with
 // SendMessage when the time passes them) and float curves on a script's field; states with time, speed (negative
-// plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
+// plays backwards) and normalizedTime; curves also drive bool fields (non-zero is true) and vector components
+// ("localPosition.x"); Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -129,7 +130,15 @@ namespace UnityEngine
 				if (comp == null) continue;
 				float v = c.Item4.Evaluate(t);
 				FieldInfo f = c.Item2.GetField(c.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (f != null) f.SetValue(comp, v);
+				string[] part = c.Item3.Split('.');
+				if (f != null) f.SetValue(comp, f.FieldType == typeof(bool) ? (object)(v != 0f) : v);
+				else if (part.Length == 2)
+				{	// a vector's component, as Unity names it: "localPosition.x", "localScale.y"
+					PropertyInfo p = c.Item2.GetProperty(part[0]);
+					object box = p.GetValue(comp);
+					box.GetType().GetField(part[1]).SetValue(box, v);
+					p.SetValue(comp, box);
+				}
 				else c.Item2.GetProperty(c.Item3).SetValue(comp, v);
 			}
 		}

@@ -303,9 +303,9 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = StepSeconds;
 			Time.time += StepSeconds;
+			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start", null); }
 			Physics();
 			MouseEvents();
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start", null); }
 			foreach (MonoBehaviour b in Behaviours()) Send(b, "Update", null);
 			RunCoroutines(false);
 			foreach (Animation a in Live<Animation>()) a.Tick(StepSeconds);
