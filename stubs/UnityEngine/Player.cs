@@ -137,8 +137,7 @@ namespace UnityEngine
 
 		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<object, object> map)
 		{
-			GameObject copy = new GameObject(source.name + (parent == null && !source.isAsset ? "(Clone)" : ""));
-			if (parent == null && source.isAsset) copy.name = source.name + "(Clone)";
+			GameObject copy = new GameObject(source.name + (parent == null ? "(Clone)" : ""));
 			copy.tag = source.tag; copy.layer = source.layer;
 			if (!source.activeSelf) copy.SetActive(false);
 			map[source] = copy; map[source.transform] = copy.transform;
@@ -151,6 +150,7 @@ namespace UnityEngine
 				Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
 				cc.owner = copy;
 				copy.components.Add(cc);
+				pendingAwake.Add(cc);
 				map[c] = cc;
 			}
 			foreach (Transform child in source.transform.children.ToList()) CloneTree(child.gameObject, copy.transform, map);
