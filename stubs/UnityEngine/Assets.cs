@@ -201,7 +201,8 @@ namespace UnityEngine
 		{
 			Object o;
 			if (Player.resources.TryGetValue(path, out o)) return o;
-			string file = Directory.Exists(Folder) ? Directory.GetFiles(Folder, path.Replace('/', Path.DirectorySeparatorChar) + ".*").FirstOrDefault() : null;
+			string full = Path.Combine(Folder, path.Replace('/', Path.DirectorySeparatorChar)), dir = Path.GetDirectoryName(full);
+			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault() : null;
 			return file == null ? null : new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
 		}
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }

@@ -1,0 +1,82 @@
+// The title screen (00_title): music, Play, Buy, the instruction panel and the narration service, run as the scene joins them.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TitleTests
+{
+	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(line)); }
+
+	[Fact]
+	public void MusicIsNotRestartedWhenItsClipAlreadyPlays()
+	{
+		Host.Start("00_title");
+		Player.Run(0.5f);
+		Application.LoadLevel("00_title");
+		Player.Run(0.5f);
+		Assert.Equal(2, Count("scene loaded 00_title"));
+		Assert.Equal(1, Count("sound title_music (loop)"));
+		Assert.True(Toolbox.Instance.musicAudioSource.isPlaying);
+	}
+
+	[Fact]
+	public void PlayShowsThePressedImageClicksAndLoadsTheFirstPage()
+	{
+		Host.Start("00_title");
+		Player.Press(Host.Point("Play"));
+		Player.Frame();
+		Assert.Equal("title_play_pressed", GameObject.Find("Play").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal(1, Count("sound click"));
+		Assert.Equal(0, Count("load level 01_scene"));
+		Player.Release();
+		Player.Frame();
+		Assert.Equal(1, Count("load level 01_scene"));
+	}
+
+	[Fact]
+	public void BuySummonsTheInstructionAndThePayWallWhichCatchesTheNextTap()
+	{
+		Host.Start("00_title");
+		Host.Tap("Buy");
+		Player.Run(1f);
+		Assert.True(GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>().isActive);
+		Assert.Equal(1, Count("sound title_buy"));
+		Assert.Equal(GameObject.Find("PayWall").collider2D, Player.HitTest(Host.Point("Play")));
+		Host.Tap("Play");
+		Player.Run(0.5f);
+		Assert.Equal(0, Count("load level 01_scene"));
+	}
+
+	[Fact]
+	public void InstructionPanelBlocksUntilATapDismissesItAndItsButtonSummonsItAgain()
+	{
+		Host.Start("00_title");
+		InstructionPanel panel = GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>();
+		Host.Tap("uiButtonInstruction");
+		Player.Run(1f);
+		Assert.True(panel.isActive);
+		Assert.True(InstructionPanel.isBlocked());
+		Host.Tap("InstructionPanel");
+		Player.Run(1f);
+		Assert.False(panel.isActive);
+		Assert.False(InstructionPanel.isBlocked());
+		Assert.False(GameObject.Find("BlackScreen"));
+		Host.Tap("uiButtonInstruction");
+		Player.Run(1f);
+		Assert.True(panel.isActive);
+		Assert.Equal(2, Count("sound title_buy"));
+	}
+
+	[Fact]
+	public void ANewNarrationLineReplacesTheOneBeingRead()
+	{
+		Host.Start("00_title");
+		Toolbox.Instance.ReadSound(SoundIDs.minigame1_apple, 0f);
+		Player.Frame();
+		Toolbox.Instance.ReadSound(SoundIDs.minigame1_book, 0.2f);
+		Player.Run(0.3f);
+		string[] playing = Toolbox.Instance.GetComponents<AudioSource>().Where(s => s.isPlaying).Select(s => s.clip.name).ToArray();
+		Assert.Contains("minigame1_book", playing);
+		Assert.DoesNotContain("minigame1_apple", playing);
+	}
+}
