@@ -54,7 +54,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool keepOnLoad, isAsset, awoken;
+		internal bool keepOnLoad, isAsset;
 		bool activeSelfValue = true;
 		public string tag = "Untagged";
 		public int layer;

@@ -23,6 +23,7 @@ namespace UnityEngine
 		static readonly HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 		static List<Component> pendingAwake;
 		internal static string pendingLevel;
+		static bool building;
 		internal static int frame;
 		static bool pressPending, releasePending, held;
 		static Collider2D pressed, hovered;
@@ -32,6 +33,7 @@ namespace UnityEngine
 
 		public static void Log(string message)
 		{
+			if (building) return;	// what the scene holds as it is built is not news
 			string line = Time.time.ToString("0.00") + " " + message;
 			Lines.Add(line);
 			if (OnLog != null) OnLog(line);
@@ -73,11 +75,13 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			Log("scene loaded " + name);
 			pendingAwake = new List<Component>();
+			building = true;
 			try { build(); }
 			finally
 			{
 				List<Component> built = pendingAwake;
 				pendingAwake = null;
+				building = false;
 				foreach (Component c in built) Awaken(c);
 			}
 		}
