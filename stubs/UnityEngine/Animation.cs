@@ -153,7 +153,8 @@ namespace UnityEngine
 			}
 		}
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
-		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { owner = this, clip = c, name = name }; }
+		/// A name that has a state already gets the new clip in that state (a playing text clip re-added in Start plays on).
+		public void AddClip(AnimationClip c, string name) { AnimationState s; if (states.TryGetValue(name, out s)) s.clip = c; else states[name] = new AnimationState { owner = this, clip = c, name = name }; }
 		public AnimationClip GetClip(string name) { AnimationState s; return states.TryGetValue(name, out s) ? s.clip : null; }
 		internal AnimationState Current(AnimationState s) { AnimationState c; return states.TryGetValue(s.name, out c) ? c : null; }
 
