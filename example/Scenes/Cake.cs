@@ -77,16 +77,16 @@ public static partial class Scenes
 		}
 
 		// products: dragged over the bowl they settle above it; a tap pours them (the egg breaks)
-		Make.Obj("RightPos", -0.9f, -0.3f, -1.75f); Make.Obj("SugarPos", -1.5f, -0.2f, -1.75f); Make.Obj("FlourPos", -1.3f, -0.2f, -1.75f);
-		Make.Obj("LeftPos", -2.1f, -0.3f, -1.75f); Make.Obj("CenterPos", -1.5f, -0.4f, -1.75f);
-		Make.Obj("OutScreenRight", 7f, 0f, -1.75f); Make.Obj("OutScreenLeft", -7f, 0f, -1.75f);
+		Make.Obj("RightPos", -0.9f, 0.6f, -1.75f); Make.Obj("SugarPos", -1.5f, 0.7f, -1.75f); Make.Obj("FlourPos", -1.3f, 0.7f, -1.75f);
+		Make.Obj("LeftPos", -2.1f, 0.6f, -1.75f); Make.Obj("CenterPos", -1.5f, 0.5f, -1.75f);
+		Make.Obj("OutScreenRight", 7f, 0.8f, -1.75f); Make.Obj("OutScreenLeft", -7f, 0.8f, -1.75f);
 		GameObject products = Make.Obj("Products");
 		string[] names = { "Milk", "Sugar", "Flour", "Oil", "Egg", "Egg2" };
-		float[] xs = { -4.5f, -3.7f, -2.9f, 0.3f, 1.1f, 1.8f };
+		float[] xs = { -4.7f, -4.1f, -3.5f, 0.4f, 1f, 1.6f };
 		for (int i = 0; i < 6; i++)
 		{
 			int type = Math.Min(i + 1, 5);
-			GameObject p = Part(names[i], xs[i], -3.1f, -1f, products, 0.6f, 0.8f, true);
+			GameObject p = Part(names[i], xs[i], -0.5f, -1f, products, 0.6f, 0.8f, true);
 			Make.Add<Rigidbody2D>(p).isKinematic = true;
 			string oil = type == 4 ? "Oil" : "";
 			if (type == 5) Clips(p, Make.Clip("CakeEgg", 1.5f, WrapMode.ClampForever, 0.8f, "OnEgg_escape"));
@@ -96,41 +96,41 @@ public static partial class Scenes
 		Clips(Part("EggBowl", 0.3f, -2.2f, -0.5f, null, 0.8f, 0.5f), Make.Clip("CakeEggBowl", 1f));
 
 		// the mixing bowl, its content (pouring clips) and the stirring: the spoon round the five arrows
-		GameObject bowl = Part("Bowl", -1.5f, -1.2f, 0f, null, 2.2f, 1.6f, true);
+		GameObject bowl = Part("Bowl", -1.5f, -1.4f, 0f, null, 3f, 2.8f, true);
 		bowl.GetComponent<BoxCollider2D>().isTrigger = true;
 		Make.Add<Bowl>(bowl);
-		GameObject mix = Make.Obj("PouringAndStiring", -1.5f, -1.2f, -0.2f);
+		GameObject mix = Make.Obj("PouringAndStiring", -1.5f, -1.8f, -0.2f);
 		Make.Add<ProductsAdded>(mix);
 		Clips(mix, Make.Clip("PouringStiring", 15f, WrapMode.Once, 15f, "OnStiringFinished"));
 		foreach (string n in new[] { "Liquids", "MilkBowl", "OilBowl", "MilkLiquid", "OilLiquid", "Solids", "FlourPouringChild", "SugarPouringChild" })
-			Clips(Part(n, -1.5f, -1.2f, -0.25f, mix, 1.6f, 0.6f));
-		GameObject stiring = Make.Obj("Stiring", -1.5f, -1.2f, -0.3f, mix);
+			Clips(Part(n, -1.5f, -1.8f, -0.25f, mix, 1.6f, 0.6f));
+		GameObject stiring = Make.Obj("Stiring", -1.5f, -1.8f, -0.3f, mix);
 		for (int i = 1; i <= 5; i++)
 		{
 			float a = Mathf.PI / 2f + (i - 1) * 2f * Mathf.PI / 5f;
-			GameObject arrow = Make.Obj("Arrow" + i, -1.5f + 1.1f * Mathf.Cos(a), -1.2f + 0.8f * Mathf.Sin(a), -0.3f, stiring);
+			GameObject arrow = Make.Obj("Arrow" + i, -1.5f + 0.9f * Mathf.Cos(a), -1.8f + 0.55f * Mathf.Sin(a), -0.3f, stiring);
 			Make.Box(arrow, 0.3f, 0.3f, true);
 			int number = i;
 			Make.Add<StirArrow>(arrow, s => s.MyNumber = number);
 			Clips(Part("ArrowAnim", arrow.transform.position.x, arrow.transform.position.y, -0.35f, arrow, 0.4f, 0.4f), Make.Clip("CakeArrowLeftOn", 0.5f));
 		}
-		GameObject bowlTrigger = Make.Obj("BowlTrigger", -1.5f, -1.2f, -0.3f, mix);
-		Make.Box(bowlTrigger, 0.8f, 0.5f, true);
+		GameObject bowlTrigger = Make.Obj("BowlTrigger", -1.5f, -1.8f, -0.3f, mix);
+		Make.Box(bowlTrigger, 0.6f, 0.4f, true);
 		Make.Add<StirBowlTrigger>(bowlTrigger);
-		GameObject spoonStart = Part("SpoonStart", 0.8f, -0.9f, -1.1f, null, 0.5f, 1.2f);
+		GameObject spoonStart = Part("SpoonStart", 0.6f, -2f, -1.1f, null, 0.5f, 1.2f);
 		Clips(spoonStart, Make.Clip("CakeSpoonStart", 1f, WrapMode.ClampForever));
-		GameObject spoon = Part("Spoon", 0.8f, -0.9f, -1f, null, 0.5f, 1.2f, true);
+		GameObject spoon = Part("Spoon", 0.6f, -2f, -1f, null, 0.5f, 1.2f, true);
 		spoon.GetComponent<SpriteRenderer>().enabled = false;
 		spoon.GetComponent<BoxCollider2D>().enabled = false;
 		Clips(spoon, Make.Clip("CakeSpoonStart", 1f), Make.Clip("CakeSpoonStir", 1f, WrapMode.Loop));
-		GameObject spoonman = Make.Obj("Spoonman", 0.8f, -0.9f, -0.99f, spoon);
+		GameObject spoonman = Make.Obj("Spoonman", 0.6f, -2f, -0.99f, spoon);
 		Make.Box(spoonman, 0.3f, 0.3f).enabled = false;
 		Make.Add<Rigidbody2D>(spoonman).isKinematic = true;
 		Make.Add<Spoon>(spoon, s => s.BowlColliderObject = bowlTrigger);
 
 		// the pouring bowl: over the forms it settles above them (CakePourShow), a tap pours (CakePour), then it leaves
-		Make.Obj("AboveForm", 1.2f, -0.7f, -1.75f); Make.Obj("OutScreen", -7f, 2f, -1.75f);
-		GameObject pour = Part("BowlPour", -1.5f, -1.2f, -1f, null, 1.6f, 1f, true);
+		Make.Obj("AboveForm", 1.5f, -1.1f, -1.75f); Make.Obj("OutScreen", -7f, 2f, -1.75f);
+		GameObject pour = Part("BowlPour", -1.5f, -0.4f, -1f, null, 1.6f, 1f, true);
 		Make.Add<Rigidbody2D>(pour).isKinematic = true;
 		Clips(pour, Curve(Make.Clip("CakePourShow", 1f), typeof(BowlPour), "IsAboveBowl", 0.9f, 0f, 0f, 1f, true),
 			Curve(Make.Clip("CakePour", 2f, WrapMode.Once, 0.1f, "PlayCakePourSound", 0.5f, "PlayFillAnimation", 1.8f, "OnPouringFinished"), typeof(BowlPour), "Out", 1.9f, 0f, 0f, 1f, true));
@@ -138,30 +138,30 @@ public static partial class Scenes
 
 		// the forms slide in for the pouring; the chosen one is baked, taken to the table and leaves to the left
 		Make.Obj("InsideOven", 3.3f, -1.2f, -0.5f); Make.Obj("OnTheTable", -2.5f, 0.9f, -0.5f); Make.Obj("EndFormLoc", -7f, 0.9f, -0.5f);
-		GameObject forms = Make.Obj("Forms", 9f, -1.8f, 0f);
+		GameObject forms = Make.Obj("Forms", 9f, -2.2f, 0f);
 		Make.Box(forms, 1.4f, 1f, true);
 		Make.Add<FormParent>(forms);
-		Clips(forms, Curve(Make.Clip("CakeFormStart", 1f), typeof(Transform), "localPosition.x", 0f, 9f, 1f, 1.2f));
+		Clips(forms, Curve(Make.Clip("CakeFormStart", 1f), typeof(Transform), "localPosition.x", 0f, 9f, 1f, 1.5f));
 		for (int i = 0; i < 6; i++)
 		{
 			FormShape shape = (FormShape)(i + 1);
-			GameObject f = Part(Shapes[i], 9f, -1.8f, -0.5f, forms, 1.2f, 0.9f);
+			GameObject f = Part(Shapes[i], 9f, -2.2f, -0.5f, forms, 1.2f, 0.9f);
 			Make.Add<PolygonCollider2D>(f).points = new[] { new Vector2(-0.6f, -0.45f), new Vector2(0.6f, -0.45f), new Vector2(0.6f, 0.45f), new Vector2(-0.6f, 0.45f) };
 			Make.Add<Rigidbody2D>(f).isKinematic = true;
 			Clips(f, Make.Clip("CakePour" + Shapes[i], 1.5f));
 			Make.Add<Form>(f, x => x.formShape = shape);
-			GameObject baked = Part("Baked" + Shapes[i], 9f, -1.8f, -0.55f, f, 1.1f, 0.8f);
+			GameObject baked = Part("Baked" + Shapes[i], 9f, -2.2f, -0.55f, f, 1.1f, 0.8f);
 			baked.tag = "CakeHideThis";
 			Clips(baked, Make.Clip("CakeBaking", 3f));
-			Clips(Part("NonBaked" + Shapes[i], 9f, -1.8f, -0.56f, f, 1.1f, 0.8f), Make.Clip("CakeNonBaked", 3f)).gameObject.tag = "NonBaked" + Shapes[i];
+			Clips(Part("NonBaked" + Shapes[i], 9f, -2.2f, -0.56f, f, 1.1f, 0.8f), Make.Clip("CakeNonBaked", 3f)).gameObject.tag = "NonBaked" + Shapes[i];
 			if (shape != FormShape.Star) continue;
 			foreach (string n in new[] { "BakedStar2", "BakedStarTop" })
 			{
-				GameObject fix = Part(n, 9f, -1.8f, -0.57f, f, 0.5f, 0.5f);
+				GameObject fix = Part(n, 9f, -2.2f, -0.57f, f, 0.5f, 0.5f);
 				fix.tag = "CakeHideThis";
 				Clips(fix, Make.Clip("CakeBaking", 3f));
 			}
-			for (int k = 1; k <= 3; k++) Part("Pour" + k + "Star", 9f, -1.8f, -0.58f, f, 0.5f, 0.5f);
+			for (int k = 1; k <= 3; k++) Part("Pour" + k + "Star", 9f, -2.2f, -0.58f, f, 0.5f, 0.5f);
 		}
 
 		// the oven: open it, put the form in, close it, press the button, press again while the pointer is in the window

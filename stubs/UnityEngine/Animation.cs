@@ -134,10 +134,11 @@ namespace UnityEngine
 				if (f != null) f.SetValue(comp, f.FieldType == typeof(bool) ? (object)(v != 0f) : v);
 				else if (part.Length == 2)
 				{	// a vector's component, as Unity names it: "localPosition.x", "localScale.y"
-					PropertyInfo p = c.Item2.GetProperty(part[0]);
-					object box = p.GetValue(comp);
+					FieldInfo vf = c.Item2.GetField(part[0]);
+					PropertyInfo vp = c.Item2.GetProperty(part[0]);
+					object box = vf != null ? vf.GetValue(comp) : vp.GetValue(comp);
 					box.GetType().GetField(part[1]).SetValue(box, v);
-					p.SetValue(comp, box);
+					if (vf != null) vf.SetValue(comp, box); else vp.SetValue(comp, box);
 				}
 				else c.Item2.GetProperty(c.Item3).SetValue(comp, v);
 			}

@@ -107,11 +107,10 @@ namespace UnityEngine
 		}
 		public virtual bool OverlapPoint(Vector2 point) { return Inside(WorldOutline(), point); }
 
-		internal bool Overlaps(Collider2D other)
+		/// Whether two world outlines overlap (the player computes each collider's outline once a frame).
+		internal static bool Overlaps(Vector2[] p, Vector2[] q)
 		{
-			Bounds a = bounds, b = other.bounds;
-			if (a.max.x < b.min.x || b.max.x < a.min.x || a.max.y < b.min.y || b.max.y < a.min.y) return false;
-			Vector2[] p = WorldOutline(), q = other.WorldOutline();
+			if (p.Max(v => v.x) < q.Min(v => v.x) || q.Max(v => v.x) < p.Min(v => v.x) || p.Max(v => v.y) < q.Min(v => v.y) || q.Max(v => v.y) < p.Min(v => v.y)) return false;
 			if (p.Any(v => Inside(q, v)) || q.Any(v => Inside(p, v))) return true;
 			for (int i = 0; i < p.Length; i++)
 				for (int j = 0; j < q.Length; j++)

@@ -307,9 +307,10 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = StepSeconds;
 			Time.time += StepSeconds;
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start", null); }
+			StartNew();
 			Physics();
 			MouseEvents();
+			StartNew();
 			foreach (MonoBehaviour b in Behaviours()) Send(b, "Update", null);
 			RunCoroutines(false);
 			foreach (Animation a in Live<Animation>()) a.Tick(StepSeconds);
@@ -323,6 +324,9 @@ namespace UnityEngine
 			if (pendingLevel != null) { Log("load level " + pendingLevel); LoadPendingLevel(); }
 			Input.buttonDown = Input.buttonUp = false;
 		}
+
+		/// Start comes before a script's first physics message and mouse event, and before its first Update.
+		static void StartNew() { foreach (MonoBehaviour b in Behaviours().Where(b => !b.started)) { b.started = true; Send(b, "Start", null); } }
 
 		static List<MonoBehaviour> Behaviours()
 		{
@@ -390,12 +394,14 @@ namespace UnityEngine
 		static void Physics()
 		{
 			List<Collider2D> colliders = Live<Collider2D>().Where(c => c.enabled).ToList();
+			Dictionary<Collider2D, Vector2[]> outline = colliders.ToDictionary(c => c, c => c.WorldOutline());
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			foreach (Collider2D a in colliders.Where(c => c.attachedRigidbody != null))
+			Dictionary<Collider2D, Rigidbody2D> body = colliders.ToDictionary(c => c, c => c.attachedRigidbody);
+			foreach (Collider2D a in colliders.Where(c => body[c] != null))
 				foreach (Collider2D b in colliders)
 				{
-					if (a == b || (b.attachedRigidbody != null && now.Contains((b, a))) || a.attachedRigidbody == b.attachedRigidbody) continue;
-					if (a.Overlaps(b)) now.Add((a, b));
+					if (a == b || (body[b] != null && now.Contains((b, a))) || body[a] == body[b]) continue;
+					if (Collider2D.Overlaps(outline[a], outline[b])) now.Add((a, b));
 				}
 			foreach (var pair in contacts.Where(p => !now.Contains(p)).ToList())
 				if (pair.Item1 && pair.Item2 && (pair.Item1.isTrigger || pair.Item2.isTrigger)) Contact(pair, "OnTriggerExit2D");
