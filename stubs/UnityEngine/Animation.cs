@@ -153,7 +153,8 @@ namespace UnityEngine
 			}
 		}
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
-		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { owner = this, clip = c, name = name }; }
+		/// Adding the clip a state already holds under that name changes nothing (a page re-adds its playing text clip).
+		public void AddClip(AnimationClip c, string name) { AnimationState s; if (!states.TryGetValue(name, out s) || s.clip != c) states[name] = new AnimationState { owner = this, clip = c, name = name }; }
 		public AnimationClip GetClip(string name) { AnimationState s; return states.TryGetValue(name, out s) ? s.clip : null; }
 		internal AnimationState Current(AnimationState s) { AnimationState c; return states.TryGetValue(s.name, out c) ? c : null; }
 
