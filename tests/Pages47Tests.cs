@@ -86,11 +86,11 @@ public class Pages47Tests
 	{
 		Host.Start("05_scene");
 		Player.Run(1.1f);
-		Host.Tap("uiButtonPrev");
+		Host.Tap("UI_Prev");
 		Assert.True(Index("anim parchment test_parchment (backwards)") > 0);
 		Player.Run(1.2f);
 		Assert.Equal("04_scene", Application.loadedLevelName);
-		Host.Tap("uiButtonRestart");
+		Host.Tap("UI_Restart");
 		Player.Run(1.2f);
 		Assert.Equal(2, Player.Lines.Count(l => l.EndsWith("scene loaded 04_scene")));
 	}

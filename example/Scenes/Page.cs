@@ -16,12 +16,19 @@ public static class Page
 		Player.RegisterResource(Toolbox.Instance.GetResourceAnimPath(id), clip);
 		GameObject go = Make.Obj("SceneManager");
 		Make.Anim(go, true, clip);
+		Parchment(text);
+		return go;
+	}
+
+	/// The text scroll "parchment": its TextMesh holds the page text, the child "Hilight" the word being read,
+	/// "test_parchment" opens and closes it.
+	public static void Parchment(string text)
+	{
 		GameObject scroll = Make.Obj("parchment", 0f, -3.2f, -1f);
 		Make.Add<TextMesh>(scroll).text = text;
 		Make.Add<TextMesh>(Make.Obj("Hilight", 0f, -3.2f, -1.1f, scroll));
 		Make.Anim(scroll, false, Make.Clip("test_parchment", 1f));
 		Make.Add<parchment_anim>(scroll);
-		return go;
 	}
 
 	/// "SoundScript": AllSounds with every sound it names set to a clip of that name, as the inspector sets them.

@@ -6,32 +6,13 @@ using UnityEngine;
 
 public static class Page47
 {
-	/// "SoundScript": AllSounds with each of its sounds set to a clip named after the field.
-	public static void Sounds()
-	{
-		AllSounds all = Make.Add<AllSounds>(Make.Obj("SoundScript"));
-		foreach (FieldInfo f in typeof(AllSounds).GetFields())
-			if (f.FieldType == typeof(SoundAsset)) f.SetValue(all, Make.Sound(f.Name));
-	}
-
-	/// The camera, the sounds, the navigation buttons (previous page, restart) and the text scroll "parchment":
-	/// its TextMesh holds the page text, the child "Hilight" the word being read, "test_parchment" opens it.
+	/// The camera, the sounds, the navigation buttons (previous page, restart) and the parchment with the page text.
 	public static void Common(string text)
 	{
 		Make.Camera();
-		Sounds();
-		Texture2D fade = new Texture2D(1, 1);
-		GameObject prev = Make.Obj("uiButtonPrev", -4.6f, -3.3f, -6f);
-		Make.Sprite(prev, "ui_prev", 0.8f, 0.8f, true);
-		Make.Add<UI_Prev>(prev, b => { b.clickSound = Make.Sound("click"); b.fadeTexture = fade; });
-		GameObject restart = Make.Obj("uiButtonRestart", 4.6f, 3.3f, -6f);
-		Sprite normal = Make.Sprite(restart, "ui_restart", 0.8f, 0.8f, true).sprite;
-		Make.Add<UI_Restart>(restart, b => { b.normal = normal; b.pressed = Make.Sprite("ui_restart_pressed"); b.clickSound = Make.Sound("click"); b.fadeTexture = fade; });
-		GameObject p = Make.Obj("parchment", 0f, -3.2f, -2f);
-		Make.Add<TextMesh>(p).text = text;
-		Make.Add<TextMesh>(Make.Obj("Hilight", 0f, -3.2f, -2.1f, p));
-		Make.Anim(p, false, Make.Clip("test_parchment", 1f));
-		Make.Add<parchment_anim>(p);
+		Page.Sounds();
+		Page.Buttons();
+		Page.Parchment(text);
 	}
 
 	/// "SceneManager" with the page script T and its text clip, which Resources holds for the current language
