@@ -1,7 +1,7 @@
 // The example host: plays Unity's part. Loads a scene stand-in from Scenes/ and plays the steps, printing the log.
 //   dotnet run --project example -- [--seed N] SCENE [STEP ...]
 // Steps: tap NAME | drag NAME TARGET [TARGET ...] | hold NAME SECONDS | wait SECONDS | send NAME METHOD [ARG]
-//        | gui LABEL | show NAME        (a TARGET is an object's name or X,Y in world units)
+//        | gui LABEL | show NAME        (a TARGET is an object's name or X,Y in world units; NAME#K the K-th of a name)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -82,10 +82,12 @@ public static class Host
 
 	static float Seconds(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	/// An object by name: an active one first, else any loaded one.
+	/// An object by name: an active one first, else any loaded one; "NAME#K" is the K-th loaded one of that name (from 0).
 	public static GameObject Find(string name)
 	{
-		GameObject go = GameObject.Find(name) ?? Player.Objects.FirstOrDefault(g => g.name == name);
+		int k, hash = name.LastIndexOf('#');
+		GameObject go = hash > 0 && int.TryParse(name.Substring(hash + 1), out k) ? Player.Objects.Where(g => g.name == name.Substring(0, hash)).ElementAtOrDefault(k)
+			: GameObject.Find(name) ?? Player.Objects.FirstOrDefault(g => g.name == name);
 		if (go == null) throw new ArgumentException("no object named " + name);
 		return go;
 	}
@@ -104,7 +106,7 @@ public static class Host
 
 	public static string Show(GameObject go)
 	{
-		List<string> lines = new List<string> { go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " scale " + go.transform.localScale };
+		List<string> lines = new List<string> { go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " scale " + go.transform.localScale + " turned " + go.transform.localEulerAngles };
 		SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
 		if (sr != null) lines.Add("  sprite " + (sr.sprite == null ? "none" : sr.sprite.name) + (sr.enabled ? "" : " (hidden)") + " color " + sr.color);
 		Animation an = go.animation;

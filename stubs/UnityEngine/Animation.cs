@@ -1,6 +1,6 @@
 // Stand-in for Unity 4's legacy Animation: clips with a length, a wrap mode, events (function names sent with
-// SendMessage when the time passes them) and float curves on a script's field; states with time, speed (negative
-// plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
+// SendMessage when the time passes them) and float curves on a script's field or a transform's localPosition;
+// states with time, speed (negative plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -128,6 +128,13 @@ namespace UnityEngine
 				Component comp = target == null ? null : target.GetComponent(c.Item2);
 				if (comp == null) continue;
 				float v = c.Item4.Evaluate(t);
+				if (comp is Transform && c.Item3.StartsWith("localPosition."))
+				{
+					Vector3 p = ((Transform)comp).localPosition;
+					if (c.Item3.EndsWith("x")) p.x = v; else if (c.Item3.EndsWith("y")) p.y = v; else p.z = v;
+					((Transform)comp).localPosition = p;
+					continue;
+				}
 				FieldInfo f = c.Item2.GetField(c.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (f != null) f.SetValue(comp, v);
 				else c.Item2.GetProperty(c.Item3).SetValue(comp, v);

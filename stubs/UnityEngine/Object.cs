@@ -26,9 +26,9 @@ namespace UnityEngine
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 		public int GetInstanceID() { return GetHashCode(); }
 
-		public static Object Instantiate(Object original) { return Player.Clone(original, null, null); }
+		public static Object Instantiate(Object original) { return original is Mesh ? ((Mesh)original).Copy() : Player.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Player.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Player.Clone(original, null, null); }
+		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj) Player.ScheduleDestroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { if (obj) Player.DestroyNow(obj); }
