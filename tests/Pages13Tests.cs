@@ -93,6 +93,15 @@ public class Pages13Tests
 	}
 
 	[Fact]
+	public void BackFromAGameGoesToItsPage()
+	{
+		Host.Start("05_scene_game");
+		Host.Tap("UI_Scene");
+		Player.Run(1.1f);
+		Assert.Equal("05_scene", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void TheMolesTakeTurns()
 	{
 		Host.Start("02_scene");

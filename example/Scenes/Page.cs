@@ -72,7 +72,7 @@ public static class Page
 	/// A minigame's button back to its page (UI_Scene).
 	public static UI_Scene Back()
 	{
-		return Make.Add<UI_Scene>(Button("UI_Scene", -4.6f, 3.3f), b =>
+		return Make.Add<UI_Scene>(Button("UI_Scene", -3.7f, 3.3f), b =>
 		{
 			b.normal = Make.Sprite("UI_Scene"); b.pressed = Make.Sprite("UI_Scene_pressed");
 			b.fadeTexture = Black; b.clickSound = Make.Sound("click");

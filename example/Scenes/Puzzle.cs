@@ -10,6 +10,7 @@ public static partial class Scenes
 	static void Puzzle()
 	{
 		Make.Camera();
+		Page.Back();
 		Common.RewardPrefabs();
 		foreach (SoundIDs id in new[] { SoundIDs.minigame_bravo, SoundIDs.minigame_great })
 			Player.RegisterResource(Singleton<Toolbox>.Instance.GetResourceSoundPath(id), new AudioClip(id.ToString(), 1f));

@@ -8,6 +8,7 @@ public static partial class Scenes
 	static void Stickers()
 	{
 		Make.Camera();
+		Page.Back();
 		GameObject bkg = Make.Obj("Background", 0f, 0f, 5f);
 		Make.Sprite(bkg, "sticker_background", 10.24f, 7.68f, true);
 		Make.Add<BkgUIHanling>(bkg);
