@@ -82,12 +82,15 @@ public static class Host
 
 	static float Seconds(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	/// An object by name: an active one first, else any loaded one; "NAME#K" is the K-th loaded one of that name (from 0).
+	/// An object by name: an active one first, else any loaded one; "NAME#K" is the K-th loaded one of that name (from 0);
+	/// else one showing a sprite of that name, a tappable one first (clones of a prefab share a name; sprites tell them apart).
 	public static GameObject Find(string name)
 	{
 		int k, hash = name.LastIndexOf('#');
 		GameObject go = hash > 0 && int.TryParse(name.Substring(hash + 1), out k) ? Player.Objects.Where(g => g.name == name.Substring(0, hash)).ElementAtOrDefault(k)
-			: GameObject.Find(name) ?? Player.Objects.FirstOrDefault(g => g.name == name);
+			: GameObject.Find(name) ?? Player.Objects.FirstOrDefault(g => g.name == name) ?? Player.Objects
+			.Where(g => g.activeInHierarchy && g.GetComponent<SpriteRenderer>() != null && g.renderer.enabled && g.GetComponent<SpriteRenderer>().sprite != null && g.GetComponent<SpriteRenderer>().sprite.name == name)
+			.OrderBy(g => { Collider2D hit = Player.HitTest(g.transform.position); return !hit || (hit.transform != g.transform && hit.transform != g.transform.parent); }).FirstOrDefault();
 		if (go == null) throw new ArgumentException("no object named " + name);
 		return go;
 	}

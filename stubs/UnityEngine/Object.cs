@@ -183,7 +183,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get { return enabledValue; }
-			set { if (enabledValue != value) { enabledValue = value; Player.EnabledChanged(this); } }
+			set { if (enabledValue != value) { enabledValue = value; Player.EnabledChanged(this); if (this is GUIText && !gameObject.isAsset) Player.Log((value ? "shown " : "hidden ") + name + " text"); } }
 		}
 	}
 
