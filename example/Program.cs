@@ -1,7 +1,8 @@
 // The example host: plays Unity's part. Loads a scene stand-in from Scenes/ and plays the steps, printing the log.
 //   dotnet run --project example -- [--seed N] SCENE [STEP ...]
 // Steps: tap NAME | drag NAME TARGET [TARGET ...] | hold NAME SECONDS | wait SECONDS | send NAME METHOD [ARG]
-//        | gui LABEL | show NAME        (a TARGET is an object's name or X,Y in world units; NAME#K the K-th of a name)
+//        | gui LABEL | show NAME        (a NAME or TARGET is an object's name, NAME#K the K-th of a name, the name
+//        of the sprite it shows, or X,Y in world units)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
