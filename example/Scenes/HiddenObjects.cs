@@ -6,7 +6,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// Restart ("UI_Restart") and back-to-the-page ("UI_Scene") buttons, top right, in front of the game.
-	public static void GameButtons()
+	public static void MinigameButtons()
 	{
 		Texture2D fade = new Texture2D(1, 1) { name = "fade" };
 		GameObject restart = Make.Obj("UI_Restart", 4.6f, 3.3f, -6f);
@@ -25,7 +25,7 @@ public static partial class Scenes
 	{
 		Make.Camera();
 		Common.RewardPrefabs();
-		GameButtons();
+		MinigameButtons();
 		Narration(SoundIDs.minigame1_bravo, SoundIDs.minigame1_not_so_fast);
 		Common.Instruction(StringIDs.minigame1_instruction, SoundIDs.minigame1_instruction, true);
 

@@ -11,7 +11,7 @@ public static partial class Scenes
 	{
 		Make.Camera();
 		Common.RewardPrefabs();
-		GameButtons();
+		MinigameButtons();
 		Narration(SoundIDs.minigame6_bravo);
 		Common.Instruction(StringIDs.minigame6_instruction, SoundIDs.minigame6_instruction, true);
 
