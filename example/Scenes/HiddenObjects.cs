@@ -8,13 +8,8 @@ public static partial class Scenes
 	/// Restart ("UI_Restart") and back-to-the-page ("UI_Scene") buttons, top right, in front of the game.
 	public static void MinigameButtons()
 	{
-		Texture2D fade = new Texture2D(1, 1) { name = "fade" };
-		GameObject restart = Make.Obj("UI_Restart", 4.6f, 3.3f, -6f);
-		Make.Sprite(restart, "ui_restart", 0.8f, 0.8f, true);
-		Make.Add<UI_Restart>(restart, u => { u.normal = Make.Sprite("ui_restart"); u.pressed = Make.Sprite("ui_restart_pressed"); u.fadeTexture = fade; u.clickSound = Make.Sound("click"); });
-		GameObject back = Make.Obj("UI_Scene", 3.7f, 3.3f, -6f);
-		Make.Sprite(back, "ui_scene", 0.8f, 0.8f, true);
-		Make.Add<UI_Scene>(back, u => { u.normal = Make.Sprite("ui_scene"); u.pressed = Make.Sprite("ui_scene_pressed"); u.fadeTexture = fade; u.clickSound = Make.Sound("click"); });
+		Page.Restart();
+		Page.Back();
 	}
 
 	/// "GameManager" (behind all, its collider takes the wrong taps) with sixteen places on a 4x4 grid, twenty

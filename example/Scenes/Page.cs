@@ -62,7 +62,12 @@ public static class Page
 	public static void Buttons()
 	{
 		Make.Add<UI_Prev>(Button("UI_Prev", -4.6f, -3.3f), b => { b.fadeTexture = Black; b.clickSound = Make.Sound("click"); });
-		Make.Add<UI_Restart>(Button("UI_Restart", 4.6f, 3.3f), b =>
+		Restart();
+	}
+
+	public static UI_Restart Restart()
+	{
+		return Make.Add<UI_Restart>(Button("UI_Restart", 4.6f, 3.3f), b =>
 		{
 			b.normal = Make.Sprite("UI_Restart"); b.pressed = Make.Sprite("UI_Restart_pressed");
 			b.fadeTexture = Black; b.clickSound = Make.Sound("click");
@@ -72,7 +77,7 @@ public static class Page
 	/// A minigame's button back to its page (UI_Scene).
 	public static UI_Scene Back()
 	{
-		return Make.Add<UI_Scene>(Button("UI_Scene", -3.7f, 3.3f), b =>
+		return Make.Add<UI_Scene>(Button("UI_Scene", 3.7f, 3.3f), b =>
 		{
 			b.normal = Make.Sprite("UI_Scene"); b.pressed = Make.Sprite("UI_Scene_pressed");
 			b.fadeTexture = Black; b.clickSound = Make.Sound("click");
