@@ -387,10 +387,14 @@ namespace UnityEngine
 		{
 			List<Collider2D> colliders = Live<Collider2D>().Where(c => c.enabled).ToList();
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			foreach (Collider2D a in colliders.Where(c => c.attachedRigidbody != null))
+			Dictionary<Collider2D, Rigidbody2D> body = colliders.ToDictionary(c => c, c => c.attachedRigidbody);
+			Dictionary<Collider2D, Bounds> box = colliders.ToDictionary(c => c, c => c.bounds);
+			foreach (Collider2D a in colliders.Where(c => body[c] != null))
 				foreach (Collider2D b in colliders)
 				{
-					if (a == b || (b.attachedRigidbody != null && now.Contains((b, a))) || a.attachedRigidbody == b.attachedRigidbody) continue;
+					if (a == b || (body[b] != null && now.Contains((b, a))) || body[a] == body[b]) continue;
+					Bounds p = box[a], q = box[b];
+					if (p.max.x < q.min.x || q.max.x < p.min.x || p.max.y < q.min.y || q.max.y < p.min.y) continue;
 					if (a.Overlaps(b)) now.Add((a, b));
 				}
 			foreach (var pair in contacts.Where(p => !now.Contains(p)).ToList())
