@@ -1,6 +1,6 @@
 // Stand-in for Unity 4's legacy Animation: clips with a length, a wrap mode, events (function names sent with
-// SendMessage when the time passes them) and float curves on a script's field; states with time, speed (negative
-// plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
+// SendMessage when the time passes them) and float curves on a script's field or a transform's localPosition;
+// states with time, speed (negative plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -128,6 +128,13 @@ namespace UnityEngine
 				Component comp = target == null ? null : target.GetComponent(c.Item2);
 				if (comp == null) continue;
 				float v = c.Item4.Evaluate(t);
+				if (comp is Transform && c.Item3.StartsWith("localPosition."))
+				{
+					Vector3 p = ((Transform)comp).localPosition;
+					if (c.Item3.EndsWith("x")) p.x = v; else if (c.Item3.EndsWith("y")) p.y = v; else p.z = v;
+					((Transform)comp).localPosition = p;
+					continue;
+				}
 				FieldInfo f = c.Item2.GetField(c.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (f != null) f.SetValue(comp, v);
 				else c.Item2.GetProperty(c.Item3).SetValue(comp, v);
@@ -153,7 +160,8 @@ namespace UnityEngine
 			}
 		}
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
-		public void AddClip(AnimationClip c, string name) { states[name] = new AnimationState { owner = this, clip = c, name = name }; }
+		/// A name that has a state already gets the new clip in that state (a playing text clip re-added in Start plays on).
+		public void AddClip(AnimationClip c, string name) { AnimationState s; if (states.TryGetValue(name, out s)) s.clip = c; else states[name] = new AnimationState { owner = this, clip = c, name = name }; }
 		public AnimationClip GetClip(string name) { AnimationState s; return states.TryGetValue(name, out s) ? s.clip : null; }
 		internal AnimationState Current(AnimationState s) { AnimationState c; return states.TryGetValue(s.name, out c) ? c : null; }
 
