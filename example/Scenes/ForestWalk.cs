@@ -20,9 +20,7 @@ public static partial class Scenes
 		Make.Box(tree, 0.6f, 0.6f);
 		Player.RegisterResource("Game03_Tree", Player.MakePrefab(tree));
 
-		GameObject back = Make.Obj("UI_Contents", 4.6f, 3.3f, -6f);
-		Make.Sprite(back, "ui_contents", 0.8f, 0.8f, true);
-		Make.Add<UI_Scene>(back, u => { u.normal = Make.Sprite("ui_contents"); u.pressed = Make.Sprite("ui_contents_pressed"); u.fadeTexture = new Texture2D(1, 1); u.clickSound = Make.Sound("click"); });
+		Page.Back().gameObject.name = "UI_Contents";	// PlayerEvents looks the way back up by this name
 
 		GameObject finish = Make.Obj("FinishScreen", 0f, 0f, -4f);
 		for (int i = 1; i <= 5; i++)
