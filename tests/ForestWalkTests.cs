@@ -70,6 +70,28 @@ public class ForestWalkTests
 	}
 
 	[Fact]
+	public void AWayThatEndsShortOfHomeIsWalkedThereAndBackAndItsFlowersGrowAgain()
+	{
+		StartWithFreePlay(() =>
+		{
+			GameObject player = GameObject.Find("player");
+			Vector3 start = player.transform.position;
+			Host.Drag("player", PathCells().Take(4).Select(c => At(Centre(c))).ToArray());
+			Player.Run(2f);
+			Assert.True(player.GetComponent<PlayerEvents>().IsWalking());
+			Assert.NotEmpty(Level.getFlowerIDsList());
+			Player.Run(3f);
+
+			Assert.False(player.GetComponent<PlayerEvents>().IsWalking());
+			Assert.True(Vector2.Distance(player.transform.position, start) < 0.01f);
+			Assert.Empty(Level.getFlowerIDsList());
+			Assert.All(GameObject.FindGameObjectsWithTag("Flower"), f => Assert.True(f.renderer.enabled && f.collider2D.enabled));
+			Assert.Equal(1, Count("sound minigame3_return_to_start"));
+			Assert.Null(GameObject.Find("RewardTest(Clone)"));
+		});
+	}
+
+	[Fact]
 	public void AWayIntoATreeSendsThePlayerBackToTheStart()
 	{
 		StartWithFreePlay(() =>
@@ -110,7 +132,6 @@ public class ForestWalkTests
 	[Fact]
 	public void WithoutAFreePlayThePayWallCatchesTheWay()
 	{
-		LocalStoreInfo.Init();
 		Host.Start("03_scene_game", 8);
 		Player.Run(1f);
 		Assert.Equal(new Vector3(0f, 0f, -9f), GameObject.Find("PayWall").transform.position);
@@ -122,7 +143,6 @@ public class ForestWalkTests
 	[Fact]
 	public void TheLevelHasFlowersOnThePathAndTreesOffTheCutCorridor()
 	{
-		LocalStoreInfo.Init();
 		Host.Start("03_scene_game", 3);
 		Player.Run(0.5f);
 		List<Point> cells = PathCells();

@@ -17,7 +17,7 @@ public static partial class Scenes
 		GameObject tree = Make.Obj("Game03_Tree");
 		tree.tag = "Tree";
 		Make.Sprite(tree, "tree", 2f, 2f);
-		Make.Box(tree, 0.6f, 0.6f);
+		Make.Box(tree, 0.6f, 0.6f);	// the trunk
 		Player.RegisterResource("Game03_Tree", Player.MakePrefab(tree));
 
 		Page.Back().gameObject.name = "UI_Contents";	// PlayerEvents looks the way back up by this name
