@@ -232,10 +232,8 @@ public static partial class Scenes
 		Make.Add<MenuManager>(Make.Obj("MenuManager"), m => { m.decoItemHighlightObject = Part("DecoHighlight", 0f, -6f, -2.05f, null, 0.8f, 0.8f); m.decoItemHighlightAnimTime = 0.2f; m.decoItemSound = Make.Sound("g2_deco_item"); m.TutorialHand = hand; });
 
 		// the UI buttons, the decoration buttons (shown by the background clip) and where they all go while eating
-		GameObject restart = Part("UI_Restart", 3.8f, 3.3f, -6f, null, 0.7f, 0.7f, true);
-		Make.Add<UI_Restart>(restart, u => { u.normal = restart.GetComponent<SpriteRenderer>().sprite; u.pressed = Make.Sprite("ui_restart_pressed"); u.clickSound = Make.Sound("click"); u.fadeTexture = new Texture2D(4, 4); });
-		GameObject contents = Part("UI_Contents", 3f, 3.3f, -6f, null, 0.7f, 0.7f, true);
-		Make.Add<UI_Scene>(contents, u => { u.normal = contents.GetComponent<SpriteRenderer>().sprite; u.pressed = Make.Sprite("ui_scene_pressed"); u.clickSound = Make.Sound("click"); u.fadeTexture = new Texture2D(4, 4); });
+		Page.Restart();
+		Page.Back().gameObject.name = "UI_Contents";	// EndDecoration and RestartDecoration look the way back up by this name
 		Part("UI_Home", 4.6f, 3.3f, -6f, null, 0.7f, 0.7f);
 		GameObject photo = Part("UI_Photo", 2.2f, 3.3f, -6f, null, 0.7f, 0.7f, true);
 		photo.transform.localScale = Vector3.zero;

@@ -16,12 +16,19 @@ public static class Page
 		Player.RegisterResource(Toolbox.Instance.GetResourceAnimPath(id), clip);
 		GameObject go = Make.Obj("SceneManager");
 		Make.Anim(go, true, clip);
+		Parchment(text);
+		return go;
+	}
+
+	/// The text scroll "parchment": its TextMesh holds the page text, the child "Hilight" the word being read,
+	/// "test_parchment" opens and closes it.
+	public static void Parchment(string text)
+	{
 		GameObject scroll = Make.Obj("parchment", 0f, -3.2f, -1f);
 		Make.Add<TextMesh>(scroll).text = text;
 		Make.Add<TextMesh>(Make.Obj("Hilight", 0f, -3.2f, -1.1f, scroll));
 		Make.Anim(scroll, false, Make.Clip("test_parchment", 1f));
 		Make.Add<parchment_anim>(scroll);
-		return go;
 	}
 
 	/// "SoundScript": AllSounds with every sound it names set to a clip of that name, as the inspector sets them.
@@ -55,7 +62,12 @@ public static class Page
 	public static void Buttons()
 	{
 		Make.Add<UI_Prev>(Button("UI_Prev", -4.6f, -3.3f), b => { b.fadeTexture = Black; b.clickSound = Make.Sound("click"); });
-		Make.Add<UI_Restart>(Button("UI_Restart", 4.6f, 3.3f), b =>
+		Restart();
+	}
+
+	public static UI_Restart Restart()
+	{
+		return Make.Add<UI_Restart>(Button("UI_Restart", 4.6f, 3.3f), b =>
 		{
 			b.normal = Make.Sprite("UI_Restart"); b.pressed = Make.Sprite("UI_Restart_pressed");
 			b.fadeTexture = Black; b.clickSound = Make.Sound("click");
@@ -65,7 +77,7 @@ public static class Page
 	/// A minigame's button back to its page (UI_Scene).
 	public static UI_Scene Back()
 	{
-		return Make.Add<UI_Scene>(Button("UI_Scene", -4.6f, 3.3f), b =>
+		return Make.Add<UI_Scene>(Button("UI_Scene", 3.7f, 3.3f), b =>
 		{
 			b.normal = Make.Sprite("UI_Scene"); b.pressed = Make.Sprite("UI_Scene_pressed");
 			b.fadeTexture = Black; b.clickSound = Make.Sound("click");

@@ -1,7 +1,6 @@
 // Stand-in for Unity 4's legacy Animation: clips with a length, a wrap mode, events (function names sent with
-// SendMessage when the time passes them) and float curves on a script's field; states with time, speed (negative
-// plays backwards) and normalizedTime; curves also drive bool fields (non-zero is true) and vector components
-// ("localPosition.x"); Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
+// SendMessage when the time passes them) and float curves on a script's field or a transform's localPosition;
+// states with time, speed (negative plays backwards) and normalizedTime; Play, Stop, IsPlaying, PlayQueued, AddClip. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -129,17 +128,15 @@ namespace UnityEngine
 				Component comp = target == null ? null : target.GetComponent(c.Item2);
 				if (comp == null) continue;
 				float v = c.Item4.Evaluate(t);
-				FieldInfo f = c.Item2.GetField(c.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				string[] part = c.Item3.Split('.');
-				if (f != null) f.SetValue(comp, f.FieldType == typeof(bool) ? (object)(v != 0f) : v);
-				else if (part.Length == 2)
-				{	// a vector's component, as Unity names it: "localPosition.x", "localScale.y"
-					FieldInfo vf = c.Item2.GetField(part[0]);
-					PropertyInfo vp = c.Item2.GetProperty(part[0]);
-					object box = vf != null ? vf.GetValue(comp) : vp.GetValue(comp);
-					box.GetType().GetField(part[1]).SetValue(box, v);
-					if (vf != null) vf.SetValue(comp, box); else vp.SetValue(comp, box);
+				if (comp is Transform && c.Item3.StartsWith("localPosition."))
+				{
+					Vector3 p = ((Transform)comp).localPosition;
+					if (c.Item3.EndsWith("x")) p.x = v; else if (c.Item3.EndsWith("y")) p.y = v; else p.z = v;
+					((Transform)comp).localPosition = p;
+					continue;
 				}
+				FieldInfo f = c.Item2.GetField(c.Item3, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (f != null) f.SetValue(comp, f.FieldType == typeof(bool) ? (object)(v != 0f) : v);	// a bool field: non-zero is true
 				else c.Item2.GetProperty(c.Item3).SetValue(comp, v);
 			}
 		}

@@ -394,14 +394,16 @@ namespace UnityEngine
 		static void Physics()
 		{
 			List<Collider2D> colliders = Live<Collider2D>().Where(c => c.enabled).ToList();
-			Dictionary<Collider2D, Vector2[]> outline = colliders.ToDictionary(c => c, c => c.WorldOutline());
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			Dictionary<Collider2D, Rigidbody2D> body = colliders.ToDictionary(c => c, c => c.attachedRigidbody);
+			Dictionary<Collider2D, Bounds> box = colliders.ToDictionary(c => c, c => c.bounds);
 			foreach (Collider2D a in colliders.Where(c => body[c] != null))
 				foreach (Collider2D b in colliders)
 				{
 					if (a == b || (body[b] != null && now.Contains((b, a))) || body[a] == body[b]) continue;
-					if (Collider2D.Overlaps(outline[a], outline[b])) now.Add((a, b));
+					Bounds p = box[a], q = box[b];
+					if (p.max.x < q.min.x || q.max.x < p.min.x || p.max.y < q.min.y || q.max.y < p.min.y) continue;
+					if (a.Overlaps(b)) now.Add((a, b));
 				}
 			foreach (var pair in contacts.Where(p => !now.Contains(p)).ToList())
 				if (pair.Item1 && pair.Item2 && (pair.Item1.isTrigger || pair.Item2.isTrigger)) Contact(pair, "OnTriggerExit2D");
