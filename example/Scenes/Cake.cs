@@ -234,8 +234,8 @@ public static partial class Scenes
 		// the UI buttons, the decoration buttons (shown by the background clip) and where they all go while eating
 		Page.Restart();
 		Page.Back().gameObject.name = "UI_Contents";	// EndDecoration and RestartDecoration look the way back up by this name
-		Part("UI_Home", 4.6f, 3.3f, -6f, null, 0.7f, 0.7f);
-		GameObject photo = Part("UI_Photo", 2.2f, 3.3f, -6f, null, 0.7f, 0.7f, true);
+		Part("UI_Home", 2.9f, 3.3f, -6f, null, 0.7f, 0.7f);
+		GameObject photo = Part("UI_Photo", 2.1f, 3.3f, -6f, null, 0.7f, 0.7f, true);
 		photo.transform.localScale = Vector3.zero;
 		photo.GetComponent<BoxCollider2D>().enabled = false;
 		GameObject endDeco = Part("UI_EndDeco", 4.6f, -0.3f, -6f, null, 0.8f, 0.8f, true);
