@@ -76,7 +76,8 @@ public static partial class Scenes
 			Make.Add<FormButton>(b, f => { f.Normal = b.GetComponent<SpriteRenderer>().sprite; f.Pressed = Make.Sprite("form_pressed"); f.ChosenForm = shape; });
 		}
 
-		// products: dragged over the bowl they settle above it; a tap pours them (the egg breaks)
+		// products (two eggs: CakeManager stirs at Products == 6): dragged over the bowl they settle above it; a tap pours
+		// them (an egg breaks); the ones waiting are kept clear of the stirring arrows, which count whatever moves through
 		Make.Obj("RightPos", -0.9f, 0.6f, -1.75f); Make.Obj("SugarPos", -1.5f, 0.7f, -1.75f); Make.Obj("FlourPos", -1.3f, 0.7f, -1.75f);
 		Make.Obj("LeftPos", -2.1f, 0.6f, -1.75f); Make.Obj("CenterPos", -1.5f, 0.5f, -1.75f);
 		Make.Obj("OutScreenRight", 7f, 0.8f, -1.75f); Make.Obj("OutScreenLeft", -7f, 0.8f, -1.75f);
