@@ -12,7 +12,7 @@ public static class Page
 	public static GameObject Manager<T>(AnimIDs id, string text, float readFrom, float readTo, params object[] events) where T : MonoBehaviour
 	{
 		AnimationClip clip = Make.Clip(id.ToString(), readTo, WrapMode.Once, events);
-		clip.SetCurve("", typeof(T), "WordIndex", AnimationCurve.Linear(readFrom, 0f, readTo, text.Split(' ').Length));
+		clip.SetCurve("", typeof(T), "WordIndex", AnimationCurve.Linear(readFrom, 0f, readTo, text.Split(new[] { ' ', '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Length));
 		Player.RegisterResource(Toolbox.Instance.GetResourceAnimPath(id), clip);
 		GameObject go = Make.Obj("SceneManager");
 		Make.Anim(go, true, clip);

@@ -6,13 +6,12 @@ using UnityEngine;
 
 public static class Page47
 {
-	/// The camera, the sounds, the navigation buttons (previous page, restart) and the parchment with the page text.
-	public static void Common(string text)
+	/// The camera, the sounds and the navigation buttons (previous page, restart); Manager adds the parchment.
+	public static void Common()
 	{
 		Make.Camera();
 		Page.Sounds();
 		Page.Buttons();
-		Page.Parchment(text);
 	}
 
 	/// "SceneManager" with the page script T and its text clip, which Resources holds for the current language
@@ -20,13 +19,7 @@ public static class Page47
 	/// words while the voice reads them; events are (time, story function) pairs.
 	public static T Manager<T>(AnimIDs id, string text, float length, Action<T> set, params object[] events) where T : MonoBehaviour
 	{
-		GameObject go = Make.Obj("SceneManager");
-		AnimationClip clip = Make.Clip(id.ToString(), length, WrapMode.Once, events);
-		int words = text.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
-		clip.SetCurve("", typeof(T), "WordIndex", AnimationCurve.Linear(1f, 0f, length - 2f, words));
-		Player.RegisterResource(Toolbox.Instance.GetResourceAnimPath(id), clip);
-		Make.Anim(go, true, clip);
-		return Make.Add<T>(go, set);
+		return Make.Add<T>(Page.Manager<T>(id, text, 1f, length - 2f, events), set);
 	}
 
 	/// A character or prop: a blank sprite, a box collider when w > 0, an Animation holding the clips
@@ -68,7 +61,7 @@ public static partial class Scenes
 	static void Page04()
 	{
 		const string text = "The wolf ran to Grandma's house.\nHe knocked on the door, went in\nand closed the window behind him.";
-		Page47.Common(text);
+		Page47.Common();
 		Type click = typeof(Scene04_Clicked);
 		GameObject wolf = Page47.Obj("WOLF", 3.2f, -1f, 0f, 1.5f, 2.5f, "Walk:2.5 Knock:1.5 Enter:2 Close:3.5 Idle:2", click);
 		GameObject glow = Page47.Obj("WolfGlow", 3.2f, -1f, 0.1f, 0f, 0f, "", null, wolf);
@@ -92,7 +85,7 @@ public static partial class Scenes
 	static void Page05()
 	{
 		const string text = "Little Red Riding Hood came in.\nWhat big eyes you have, Grandma!\nWhat big ears you have!\nWhat big teeth you have!";
-		Page47.Common(text);
+		Page47.Common();
 		Type click = typeof(Scene05_Clicked);
 		GameObject doors = Page47.Obj("DOORS", 0.5f, 0.5f, 0f, 1.5f, 3f, "", click);
 		Page47.Obj("DoorClosed", 0.5f, 0.5f, 1f, 0f, 0f, "");
@@ -129,7 +122,7 @@ public static partial class Scenes
 	static void Page06()
 	{
 		const string text = "A hunter passing by heard the wolf.\nHe came in, angry and brave,\nand the wolf ran far away.";
-		Page47.Common(text);
+		Page47.Common();
 		Type click = typeof(Scene06_Clicked);
 		Page47.Obj("HUNTER", -4f, -0.5f, 0.5f, 0f, 0f, "Walk1:2.5 Curious:1.5 Walk2:2.5C Walk3:2.5 Angry:3C Idle1:2 Idle2:2 Pipe1:2 Pipe2:2");
 		Page47.Obj("HUNTER2", 1f, -0.8f, -0.1f, 1.2f, 2.4f, "", click);
@@ -161,7 +154,7 @@ public static partial class Scenes
 	static void Page07()
 	{
 		const string text = "Grandma, Mother, the hunter and\nLittle Red Riding Hood had tea\nand cake, and were happy.";
-		Page47.Common(text);
+		Page47.Common();
 		Type click = typeof(Scene07_Clicked);
 		Page47.Obj("RED", -1f, -1f, 0f, 1f, 2f, "Idle:2 Jump:1.5 Clap:2 Fondle:3 Ribbon:2", click);
 		Page47.Obj("CAT", -1.9f, -2.3f, 0f, 1f, 0.8f, "Idle:2 MeowNormal:1.5 Jump:1.5 Lick:1", click);
