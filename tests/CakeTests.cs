@@ -119,13 +119,19 @@ public class CakeTests
 	}
 
 	[Fact]
-	public void WithNoFreePlayThePayWallComesAtTheStart()
+	public void WithNoFreePlayThePayWallComesAtTheStartAndTheGameCanStillBeLeft()
 	{
 		Host.Start("02_scene_game");
 		Player.Run(1f);
 		Assert.Equal(new Vector3(0f, 0f, -9f), GameObject.Find("PayWall").transform.position);
+		Host.Tap("InstructionPanel");
+		Player.Run(1f);
+		Assert.False(GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>().isActive);
 		Host.Tap("FormButtonBox");
 		Assert.Equal(FormShape.None, Manager.Form);
+		Host.Tap("UI_Contents");
+		Player.Run(1.5f);
+		Assert.Equal(1, Count("load level 02_scene"));
 	}
 
 	[Fact]

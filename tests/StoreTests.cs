@@ -25,6 +25,8 @@ public class StoreTests
 		Host.Start("00_title");
 		Host.Tap("Buy");
 		Player.Run(1f);
+		Host.Tap("InstructionPanel");
+		Player.Run(1f);
 		Host.Tap("BuyButton");
 		Assert.True(GameObject.Find("ParentalGate"));
 		Host.Tap("ParentalGate");
@@ -46,7 +48,10 @@ public class StoreTests
 		Host.Start("00_title");
 		Host.Tap("Buy");
 		Player.Run(1f);
+		Host.Tap("InstructionPanel");
+		Player.Run(1f);
 		Host.Tap("BuyButton");
+		Assert.True(GameObject.Find("ParentalGate"));
 		Player.Press(Host.Point("ParentalGateClose"));
 		Player.Run(2f);
 		Player.Release();
@@ -65,7 +70,9 @@ public class StoreTests
 		Host.Tap("Game3");
 		Player.Run(1f);
 		Assert.Equal(0, Count("load level 03_scene_game"));
-		Assert.Equal(GameObject.Find("PayWall").collider2D, Player.HitTest(Host.Point("Game1")));
+		Assert.Equal(GameObject.Find("PayWall").collider2D, Player.HitTest(Host.Point("Play")));
+		Host.Tap("Page3");
+		Assert.Equal(1, Count("load level 03_scene"));
 	}
 
 	[Fact]

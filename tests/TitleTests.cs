@@ -34,13 +34,17 @@ public class TitleTests
 	}
 
 	[Fact]
-	public void BuySummonsTheInstructionAndThePayWallWhichCatchesTheNextTap()
+	public void BuySummonsTheInstructionInFrontOfThePayWallWhichCatchesTheTapsAfterIt()
 	{
 		Host.Start("00_title");
 		Host.Tap("Buy");
 		Player.Run(1f);
-		Assert.True(GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>().isActive);
+		InstructionPanel panel = GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>();
+		Assert.True(panel.isActive);
 		Assert.Equal(1, Count("sound title_buy"));
+		Host.Tap("Play");
+		Player.Run(1f);
+		Assert.False(panel.isActive);
 		Assert.Equal(GameObject.Find("PayWall").collider2D, Player.HitTest(Host.Point("Play")));
 		Host.Tap("Play");
 		Player.Run(0.5f);

@@ -250,6 +250,6 @@ public static partial class Scenes
 		Make.Obj("UI_HomePos", -0.2f, 2.9f, -6f); Make.Obj("UI_RestartPos", -0.8f, 2.9f, -6f); Make.Obj("UI_ScenePos", -1.4f, 2.9f, -6f);
 		Make.Obj("UI_EndDecoPos", -0.2f, 0.5f, -6f); Make.Obj("UI_RestartDecoPos", -0.2f, -0.5f, -6f); Make.Obj("UI_UndoPos", -0.2f, 0f, -6f);
 		Make.Obj("ContentsPanel", 0f, 8f, -7f); Make.Obj("OptionPanelSummonPoint", 0f, 0f, -7f); Make.Obj("ContentsPanelSummonPos", -2.5f, 1.2f, -7f);
-		Make.Obj("InstructionPanelPos", -2.5f, 9f, -8f); Make.Obj("PayWallSummonPointPos", -2.5f, 1.2f, -9f);
+		Make.Obj("InstructionPanelPos", -2.5f, 9f, -9.3f); Make.Obj("PayWallSummonPointPos", -2.5f, 1.2f, -9f);
 	}
 }

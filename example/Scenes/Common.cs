@@ -5,14 +5,15 @@ using UnityEngine;
 public static class Common
 {
 	/// "panel-clear" waits off screen and slides to "InstructionSummonPoint"; "InstructionPanel" rides on it (its
-	/// text, its collider: a tap on the summoned panel dismisses it). "BlackScreen" darkens the scene meanwhile.
+	/// text, its collider: a tap on the summoned panel dismisses it), in front of a summoned pay wall and behind the
+	/// parental gate. "BlackScreen" darkens the scene meanwhile.
 	public static InstructionPanel Instruction(StringIDs text, SoundIDs sound, bool startupSummon)
 	{
-		Make.Obj("InstructionSummonPoint", 0f, 0f, -8f);
-		GameObject clear = Make.Obj("panel-clear", 0f, 12f, -8f);
-		GameObject go = Make.Obj("InstructionPanel", 0f, 12f, -8f, clear);
+		Make.Obj("InstructionSummonPoint", 0f, 0f, -9.3f);
+		GameObject clear = Make.Obj("panel-clear", 0f, 12f, -9.3f);
+		GameObject go = Make.Obj("InstructionPanel", 0f, 12f, -9.3f, clear);
 		Make.Sprite(go, "instruction_panel", 6f, 4f, true);
-		Make.Add<TextMesh>(Make.Obj("InstructionText", 0f, 12f, -8.1f, go));
+		Make.Add<TextMesh>(Make.Obj("InstructionText", 0f, 12f, -9.4f, go));
 		GameObject black = Make.Obj("BlackScreen", 0f, 0f, -7f);
 		Make.Sprite(black, "black_screen", 10.24f, 7.68f);
 		Make.Anim(black, false, Make.Clip("BlackScreen", 0.3f));
@@ -28,8 +29,9 @@ public static class Common
 		});
 	}
 
-	/// The pay wall off screen, its summon point in front of the scene, the buy button on it and the parental gate
-	/// (hidden until the buy button shows it) with its close button.
+	/// The pay wall off screen, its summon point in front of the scene (but for the ways out: Page.Button and the title's
+	/// contents buttons lie in front of it), the buy button on it and the parental gate (hidden until the buy button
+	/// shows it) with its close button.
 	public static PayWall PayWall()
 	{
 		Make.Obj("PayWallSummonPoint", 0f, 0f, -9f);

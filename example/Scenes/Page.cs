@@ -51,9 +51,10 @@ public static class Page
 		return go;
 	}
 
+	/// A navigation button, in front of a summoned pay wall so that a locked game can still be left.
 	static GameObject Button(string name, float x, float y)
 	{
-		GameObject go = Make.Obj(name, x, y, -5f);
+		GameObject go = Make.Obj(name, x, y, -9.2f);
 		Make.Sprite(go, name, 0.8f, 0.8f, true);
 		return go;
 	}

@@ -22,7 +22,7 @@ public static partial class Scenes
 		Make.Sprite(buy, "title_buy", 1.5f, 0.8f, true);
 		Make.Add<TitleBuy>(buy, b => { b.imageID = ImageIDs.title_buy; b.imagePressedID = ImageIDs.title_buy_pressed; b.clickSound = Make.Sound("click"); });
 
-		// The contents: the story pages on top, the games below. The number sprites the counters show.
+		// The contents: the story pages on top, the games below, in front of a summoned pay wall. The number sprites the counters show.
 		GameObject contents = Make.Obj("GamesButtons", 0f, 0f, -1f);
 		Sprite[] numbers = new Sprite[10];
 		for (int i = 0; i < numbers.Length; i++) numbers[i] = Make.Sprite("number_" + i, 0.3f, 0.3f);
@@ -34,9 +34,9 @@ public static partial class Scenes
 			if (i != 2 && i != 3) continue;
 			// a game sold by free plays: locked while none is left (its counter says how many)
 			button.GetComponent<Title_Contents_Button>().freeAccess = false;
-			GameObject counter = Make.Obj("Counter" + i, button.transform.position.x + 0.35f, -2.85f, -1.1f, button);
+			GameObject counter = Make.Obj("Counter" + i, button.transform.position.x + 0.35f, -2.85f, -9.3f, button);
 			Make.Sprite(counter, "counter_bubble", 0.4f, 0.4f);
-			GameObject number = Make.Obj("CounterNumber" + i, counter.transform.position.x, -2.85f, -1.2f, counter);
+			GameObject number = Make.Obj("CounterNumber" + i, counter.transform.position.x, -2.85f, -9.4f, counter);
 			Make.Sprite(number, "number_0", 0.3f, 0.3f);
 			Make.Add<CounterNumber>(number, c => c.goodID = i == 2 ? GoodIDs.Cake : GoodIDs.ForestWalk);
 		}
@@ -47,7 +47,7 @@ public static partial class Scenes
 
 	static GameObject ContentsButton(GameObject contents, string name, string scene, float x, float y)
 	{
-		GameObject go = Make.Obj(name, x, y, -1f, contents);
+		GameObject go = Make.Obj(name, x, y, -9.2f, contents);
 		Make.Sprite(go, "contents_" + scene, 0.9f, 0.7f, true);
 		Make.Add<Title_Contents_Button>(go, b => b.sceneName = scene);
 		return go;
