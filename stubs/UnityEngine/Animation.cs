@@ -10,7 +10,6 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public sealed class AnimationEvent
@@ -52,7 +51,6 @@ namespace UnityEngine
 		internal readonly List<Tuple<string, Type, string, AnimationCurve>> curves = new List<Tuple<string, Type, string, AnimationCurve>>();
 		float fixedLength;
 		public WrapMode wrapMode;
-		public float frameRate = 60f;
 
 		public AnimationClip() { }
 		/// A clip as the host declares it: its length and wrap mode (the scenes' art has no more to tell).
@@ -162,15 +160,12 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
 		/// A name that has a state already gets the new clip in that state (a playing text clip re-added in Start plays on).
 		public void AddClip(AnimationClip c, string name) { AnimationState s; if (states.TryGetValue(name, out s)) s.clip = c; else states[name] = new AnimationState { owner = this, clip = c, name = name }; }
-		public AnimationClip GetClip(string name) { AnimationState s; return states.TryGetValue(name, out s) ? s.clip : null; }
 		internal AnimationState Current(AnimationState s) { AnimationState c; return states.TryGetValue(s.name, out c) ? c : null; }
 
 		public bool isPlaying { get { return states.Values.Any(s => s.playing); } }
 		public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.playing; }
 
 		public bool Play() { return clip != null && Play(clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
-		public bool Play(string name, PlayMode mode) { return Play(name); }
 		public bool Play(string name)
 		{
 			if (clip != null && name == clip.name && !states.ContainsKey(name)) AddClip(clip, name);
@@ -189,11 +184,7 @@ namespace UnityEngine
 			if (mode == QueueMode.PlayNow || !isPlaying) Play(name); else queued.Enqueue(name);
 			return this[name];
 		}
-		public void CrossFade(string name) { Play(name); }
 		public void Stop() { foreach (AnimationState s in states.Values) { s.playing = false; s.time = 0f; } queued.Clear(); }
-		public void Stop(string name) { AnimationState s; if (states.TryGetValue(name, out s)) { s.playing = false; s.time = 0f; } }
-		public void Rewind(string name) { this[name].time = 0f; }
-		public void Sample() { foreach (AnimationState s in states.Values.Where(s => s.playing)) s.Sample(s.time); }
 
 		internal void AutoPlay() { if (playAutomatically && clip != null && enabled) Play(); }
 

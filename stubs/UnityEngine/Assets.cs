@@ -1,5 +1,5 @@
 // Stand-in for Unity 4's assets: Texture2D (a real pixel array; EncodeToPNG writes a real PNG), Sprite, Mesh,
-// CombineInstance, Material, Shader, TextAsset, and Resources.Load (what the host registered, text files under
+// CombineInstance, Material, TextAsset, and Resources.Load (what the host registered, text files under
 // src/Assets/Resources/, else a blank placeholder of the asked type named after the path).
 using System;
 using System.IO;
@@ -9,16 +9,12 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { RGBA32 = 4 }
 
 	public class Texture : Object
 	{
 		public virtual int width { get; protected set; }
 		public virtual int height { get; protected set; }
-		public FilterMode filterMode = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode;
 	}
 
 	public sealed class Texture2D : Texture
@@ -26,8 +22,7 @@ namespace UnityEngine
 		Color[] pixels;
 		public TextureFormat format { get; private set; }
 
-		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
+		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false, false) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear)
 		{
 			this.width = width; this.height = height; this.format = format;
@@ -135,7 +130,6 @@ namespace UnityEngine
 	public struct CombineInstance
 	{
 		public Mesh mesh;
-		public int subMeshIndex;
 		public Matrix4x4 transform;
 	}
 
@@ -170,20 +164,12 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
-	}
-
 	public class Material : Object
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Shader shader;
 		public Material() { }
-		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader; }
-		public void SetColor(string propertyName, Color value) { if (propertyName == "_Color") color = value; }
+		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
 	}
 
 	public class TextAsset : Object

@@ -11,16 +11,13 @@ namespace UnityEngine
 	{
 		bool enabledValue = true;
 		public Material material = new Material();
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		public bool enabled
 		{
 			get { return enabledValue; }
 			set { if (enabledValue != value) { enabledValue = value; Player.Log((value ? "shown " : "hidden ") + name + " renderer"); } }
 		}
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		internal override void CopyFrom(Component original, Func<object, object> map) { material = new Material(material); }
 	}
 
@@ -65,7 +62,6 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh;
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
 		internal override void CopyFrom(Component original, Func<object, object> map) { if (mesh != null) mesh = mesh.Copy(); }
 	}
 
@@ -73,7 +69,6 @@ namespace UnityEngine
 	{
 		public bool isKinematic;
 		public float gravityScale = 1f;
-		public Vector2 velocity;
 	}
 
 	public class Collision2D
@@ -82,7 +77,6 @@ namespace UnityEngine
 		public Collider2D collider { get; private set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
-		public Rigidbody2D rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
 	public abstract class Collider2D : Behaviour
@@ -145,23 +139,12 @@ namespace UnityEngine
 		}
 	}
 
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-		public Vector2 center;
-		internal override Vector2[] LocalOutline()
-		{
-			return Enumerable.Range(0, 16).Select(i => center + radius * new Vector2(Mathf.Cos(i * Mathf.PI / 8f), Mathf.Sin(i * Mathf.PI / 8f))).ToArray();
-		}
-	}
-
 	public class PolygonCollider2D : Collider2D
 	{
 		List<Vector2[]> paths = new List<Vector2[]> { new[] { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) } };
 		public int pathCount { get { return paths.Count; } set { while (paths.Count < value) paths.Add(new Vector2[0]); if (paths.Count > value) paths.RemoveRange(value, paths.Count - value); } }
 		public Vector2[] points { get { return paths[0]; } set { paths[0] = value; } }
 		public void SetPath(int index, Vector2[] points) { pathCount = Mathf.Max(pathCount, index + 1); paths[index] = points; }
-		public Vector2[] GetPath(int index) { return paths[index]; }
 		internal override Vector2[] LocalOutline() { return paths.SelectMany(p => p).ToArray(); }
 		internal override void CopyFrom(Component original, Func<object, object> map) { paths = paths.Select(p => (Vector2[])p.Clone()).ToList(); }
 		Vector2[][] WorldPaths() { return paths.Where(p => p.Length > 2).Select(p => p.Select(v => (Vector2)transform.TransformPoint(v)).ToArray()).ToArray(); }
@@ -178,14 +161,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake;
+		public bool loop;
 		float startAt = -1f;
 		public float time;
 		bool playing;
 
 		public bool isPlaying { get { return playing; } }
 		public void Play() { PlayDelayed(0f); }
-		public void Play(ulong delaySamples) { PlayDelayed(delaySamples / 44100f); }
 		public void PlayDelayed(float delay)
 		{
 			startAt = Time.time + delay; playing = true; time = 0f;
@@ -210,8 +192,6 @@ namespace UnityEngine
 	{
 		string textValue = "";
 		public Color color = Color.white;
-		public float characterSize = 1f;
-		public int fontSize;
 		public string text
 		{
 			get { return textValue; }
@@ -224,8 +204,6 @@ namespace UnityEngine
 		string textValue = "";
 		public Color color = Color.white;
 		public Material material = new Material();
-		public int fontSize;
-		public Vector2 pixelOffset;
 		public string text
 		{
 			get { return textValue; }
@@ -237,7 +215,6 @@ namespace UnityEngine
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public Color backgroundColor = Color.black;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public static Camera main { get { GameObject g = GameObject.FindGameObjectWithTag("MainCamera"); return g == null ? null : g.GetComponent<Camera>(); } }
 		public Vector3 ScreenToWorldPoint(Vector3 p)
@@ -263,11 +240,6 @@ namespace UnityEngine
 			Player.Log("animator " + gameObject.name + " " + name + " = " + value);
 		}
 		public void SetBool(string name, bool value) { Set(name, value); }
-		public void SetFloat(string name, float value) { Set(name, value); }
-		public void SetInteger(string name, int value) { Set(name, value); }
-		public void SetTrigger(string name) { parameters[name] = true; Player.Log("animator " + gameObject.name + " " + name); }
-		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
 		internal override void CopyFrom(Component original, Func<object, object> map)
 		{
 			parameters = new Dictionary<string, object>(parameters);

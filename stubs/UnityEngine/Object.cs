@@ -24,31 +24,22 @@ namespace UnityEngine
 		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && destroyed); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-		public int GetInstanceID() { return GetHashCode(); }
 
 		public static Object Instantiate(Object original) { return original is Mesh ? ((Mesh)original).Copy() : Player.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Player.Clone(original, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (obj) Player.ScheduleDestroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { if (obj) Player.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
 		}
-		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			return Player.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
 		}
-		public static Object FindObjectOfType(Type type)
-		{
-			return Player.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => type.IsInstanceOfType(c));
-		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum Space { World, Self }
 
 	public sealed class GameObject : Object
@@ -81,7 +72,6 @@ namespace UnityEngine
 			if (!isAsset) Player.Log((value ? "shown " : "hidden ") + name);
 			if (was != activeInHierarchy) Player.ActiveChanged(this);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -95,7 +85,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type); }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -112,27 +101,14 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToArray()) Collect(child.gameObject, includeInactive, found);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		public void SendMessage(string methodName) { SendMessage(methodName, null); }
+		public void SendMessage(string methodName, object value)
 		{
-			if (!Player.Send(this, methodName, value, true) && options == SendMessageOptions.RequireReceiver)
+			if (!Player.Send(this, methodName, value, true))
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
-		public static GameObject Find(string name)
-		{
-			if (name.Contains('/'))
-			{
-				string[] parts = name.TrimStart('/').Split('/');
-				GameObject root = Player.Objects.FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy);
-				Transform t = root == null ? null : root.transform.Find(string.Join("/", parts.Skip(1)));
-				return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
-			}
-			return Player.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+		public static GameObject Find(string name) { return Player.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 		public static GameObject FindGameObjectWithTag(string tag) { return Player.Objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Player.Objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 
@@ -156,17 +132,14 @@ namespace UnityEngine
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public bool CompareTag(string t) { return owner.tag == t; }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 
 		public Animation animation { get { return owner.animation; } }
 		public Renderer renderer { get { return owner.renderer; } }
@@ -205,15 +178,12 @@ namespace UnityEngine
 			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			return StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
-		public void StopAllCoroutines() { Player.StopCoroutines(this, null); }
-		public void StopCoroutine(string methodName) { Player.StopCoroutines(this, methodName); }
 		public void Invoke(string methodName, float time) { StartCoroutine(InvokeLater(methodName, time)); }
 		IEnumerator InvokeLater(string methodName, float time)
 		{
 			yield return new WaitForSeconds(time);
 			Player.Send(this, methodName, null);
 		}
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -261,7 +231,6 @@ namespace UnityEngine
 			return t;
 		}
 		public Transform FindChild(string name) { return Find(name); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
 
 		public Vector3 position
 		{
@@ -289,9 +258,6 @@ namespace UnityEngine
 		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
 		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(Vector3 translation, Space relativeTo) { position += relativeTo == Space.World ? translation : rotation * translation; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)

@@ -263,12 +263,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
-		{
-			foreach (Coroutine co in coroutines.Where(r => r.owner == owner && (name == null || r.stack.Last().GetType().Name.Contains("<" + name + ">"))).ToList())
-			{ co.done = true; coroutines.Remove(co); }
-		}
-
 		static void Advance(Coroutine co)
 		{
 			while (co.stack.Count > 0)
@@ -322,7 +316,7 @@ namespace UnityEngine
 			RunCoroutines(true);
 			foreach (var d in destroys.Where(d => d.Value <= Time.time + 1e-4f).ToList()) { destroys.Remove(d); DestroyNow(d.Key); }
 			if (pendingLevel != null) { Log("load level " + pendingLevel); LoadPendingLevel(); }
-			Input.buttonDown = Input.buttonUp = false;
+			Input.buttonDown = false;
 		}
 
 		/// Start comes before a script's first physics message and mouse event, and before its first Update.
@@ -383,11 +377,10 @@ namespace UnityEngine
 			else if (held && pressed) Send(pressed.gameObject, "OnMouseDrag", null, false);
 			if (releasePending)
 			{
-				releasePending = false; held = false; Input.buttonUp = true;
+				releasePending = false; held = false;
 				if (pressed) Send(pressed.gameObject, "OnMouseUp", null, false);
 				pressed = null;
 			}
-			Input.buttonHeld = held;
 		}
 
 		// 2D physics: triggers and collisions between overlapping colliders, one with a Rigidbody2D -------------

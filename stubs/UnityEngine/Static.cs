@@ -21,11 +21,9 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static bool buttonDown, buttonUp, buttonHeld;
+		internal static bool buttonDown;
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && buttonHeld; }
 	}
 
 	public static class Application
@@ -38,7 +36,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Player.Log("log: " + message); }
-		public static void LogWarning(object message) { Player.Log("warning: " + message); }
 		public static void LogError(object message) { Player.Log("error: " + message); }
 	}
 

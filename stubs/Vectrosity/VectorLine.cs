@@ -1,5 +1,5 @@
-// Stand-in for Vectrosity's VectorLine (line renderer): keeps the points, the drawn range and the
-// end caps, and a GameObject for the line; draws nothing.
+// Stand-in for Vectrosity's VectorLine (line renderer): keeps the draw range the game sets, the end caps,
+// and a GameObject for the line; draws nothing.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,21 +13,15 @@ namespace Vectrosity
 	{
 		static readonly Dictionary<string, EndCap> endCaps = new Dictionary<string, EndCap>();
 
-		public Vector3[] points3;
-		public Material material;
 		public float lineWidth;
 		public GameObject vectorObject;
 		public int minDrawIndex;
 		public int maxDrawIndex;
 		public int drawEnd;
-		// highest point index drawn so far (-1: nothing drawn)
-		public int drawnTo = -1;
 		string cap;
 
 		public VectorLine(string name, Vector3[] points, Material material, float width, LineType lineType, Joins joins)
 		{
-			points3 = points;
-			this.material = material;
 			lineWidth = width;
 			maxDrawIndex = points.Length - 1;
 			vectorObject = new GameObject(name);
@@ -52,8 +46,6 @@ namespace Vectrosity
 
 		public void Draw3D()
 		{
-			int last = System.Math.Min(maxDrawIndex, points3.Length - 1);
-			if (last >= minDrawIndex && last > drawnTo) drawnTo = last;
 		}
 
 		public static void SetEndCap(string name, EndCap capType, Material material, Texture2D texture)
