@@ -35,7 +35,7 @@ class AddSpotAction : IAction, IDisposable
         spot.transform.localScale = new Vector3(scale.x, scale.y, 1);   // skala Z nie moze byc 0
         spot.transform.localRotation = Quaternion.Euler(0, 0, rotate);
         spot.AddComponent<SpriteRenderer>().sprite = sprite;
-        spot.AddComponent<BoxCollider2D>().size = sprite.bounds.size;   // DecorationSpot drags it; EndDecoration and RestartDecoration switch it
+        spot.AddComponent<BoxCollider2D>();   // DecorationSpot drags it; EndDecoration and RestartDecoration switch it
         DecorationSpot component = spot.AddComponent<DecorationSpot>();
         spot.tag = "DecorationItem";
         component.inedible = inedible;

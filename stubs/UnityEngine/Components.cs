@@ -132,6 +132,12 @@ namespace UnityEngine
 	{
 		public Vector2 size = Vector2.one;
 		public Vector2 center;
+		/// As in Unity, a box added to an object that shows a sprite takes the sprite's size and centre.
+		internal override void OnAdded()
+		{
+			SpriteRenderer sr = GetComponent<SpriteRenderer>();
+			if (sr != null && sr.sprite != null) { size = sr.sprite.bounds.size; center = sr.sprite.bounds.center; }
+		}
 		internal override Vector2[] LocalOutline()
 		{
 			Vector2 h = size * 0.5f;
