@@ -10,7 +10,7 @@ public enum ImageIDs { congrats, title_play, title_play_pressed, title_buy, titl
 public enum AnimIDs { scene01_text, scene02_text, scene03_text, scene04_text, scene05_text, scene06_text, scene07_text }
 
 // the instruction texts of Resources/Strings.txt
-public enum StringIDs { title_buy, minigame1_instruction, minigame2_instruction, minigame3_instruction, minigame4_instruction, minigame5_instruction, minigame6_instruction }
+public enum StringIDs { title_buy, minigame1_instruction, minigame2_instruction, minigame3_instruction, minigame6_instruction }
 
 public enum SoundIDs
 {
@@ -27,7 +27,5 @@ public enum SoundIDs
 	minigame2_baking_too_early, minigame2_baking_too_late, minigame2_baking_done,
 	minigame2_cake_on_cupboard, minigame2_start_deco, minigame2_start_eating,
 	minigame3_instruction, minigame3_return_to_start, minigame3_flowers,
-	minigame4_instruction,
-	minigame5_instruction,
 	minigame6_instruction, minigame6_trash, minigame6_paper, minigame6_plastic, minigame6_glass, minigame6_bravo
 }

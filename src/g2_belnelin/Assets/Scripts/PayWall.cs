@@ -10,9 +10,6 @@ public class PayWall : MonoBehaviour
 	public void Summon ()
 	{
 		GameObject point = GameObject.Find ("PayWallSummonPoint");
-		Vector3 target = point != null ? point.transform.position : Camera.main.transform.position + Vector3.forward;
-		if (collider2D != null)
-			collider2D.enabled = true;
-		HOTween.To (transform, animLength, "position", target);
+		HOTween.To (transform, animLength, "position", point.transform.position);
 	}
 }

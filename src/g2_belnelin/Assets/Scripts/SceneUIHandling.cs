@@ -7,19 +7,10 @@ using UnityEngine;
 public class SceneUIHandling : MonoBehaviour {
 	public bool selected;
 
-	private GUITouchScroll scroll;
-
 	void Start () {
 		GameObject go = GameObject.Find("GUITouchScroll");
-		if (go != null && collider2D != null) {
-			scroll = go.GetComponent<GUITouchScroll>();
-			scroll.spawnedItems.Add(this);
-		}
-	}
-
-	void OnDestroy () {
-		if (scroll != null)
-			scroll.spawnedItems.Remove(this);
+		if (go != null && collider2D != null)
+			go.GetComponent<GUITouchScroll>().spawnedItems.Add(this);
 	}
 
 	void OnMouseDown () {
