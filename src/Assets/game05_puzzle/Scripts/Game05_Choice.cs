@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A choice button of the puzzle menu: a picture (isPicture, value = picture index) or a size
-/// (value rows by columns). A tap tells the PuzzleManager and marks this choice among its kind.
+/// (value rows by columns). A tap tells the PuzzleManager.
 /// </summary>
 public class Game05_Choice : MonoBehaviour {
 	public bool isPicture;
@@ -15,9 +15,5 @@ public class Game05_Choice : MonoBehaviour {
 			pm.setSceneIndex(value);
 		else
 			pm.setPuzzleNumber(value, columns);
-
-		foreach (Game05_Choice c in transform.parent.GetComponentsInChildren<Game05_Choice>())
-			if (c.isPicture == isPicture)
-				c.GetComponent<SpriteRenderer>().color = (c == this) ? Color.white : new Color(1f, 1f, 1f, 0.5f);
 	}
 }

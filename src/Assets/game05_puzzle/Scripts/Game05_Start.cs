@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The puzzle's start button ("UI_Start"): dimmed and idle until a picture and a size are chosen
+/// The puzzle's start button ("UI_Start"): idle until a picture and a size are chosen
 /// (PuzzleManager calls setActive); a tap then starts the puzzle and hides the choice menu.
 /// </summary>
 public class Game05_Start : MonoBehaviour {
@@ -9,13 +9,8 @@ public class Game05_Start : MonoBehaviour {
 
 	private bool active = false;
 
-	void Start () {
-		GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
-	}
-
 	public void setActive () {
 		active = true;
-		GetComponent<SpriteRenderer>().color = Color.white;
 	}
 
 	void OnMouseDown () {

@@ -6,14 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Lumberjack : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D other) {
-		Cut(other);
-	}
-
-	void OnTriggerStay2D (Collider2D other) {
-		Cut(other);
-	}
-
-	void Cut (Collider2D other) {
 		if (other.tag == "Tree")
 			other.transform.parent.GetComponent<LevelBuilder>().RemoveTree(other.gameObject);
 	}
