@@ -1,7 +1,5 @@
 // The cake game (02_scene_game): the pay wall with no free play, the bake from the form to the cupboard (taking the
 // free play), the oven's windows, the stirring count, then painting, placing, undo, restart and eating.
-// A test gives the free play it needs and takes it back (balances are static).
-using System;
 using System.Linq;
 using Soomla.Store;
 using UnityEngine;
@@ -13,16 +11,7 @@ public class CakeTests
 	static Oven Oven { get { return GameObject.Find("Oven").GetComponent<Oven>(); } }
 	static string Cake { get { return GameObject.Find("CakeManager").GetComponent<CakeManager>().Form + "Table"; } }
 	const string OverBowl = "-1.5,-0.5";
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(line)); }
-
-	static void WithFreePlay(Action test)
-	{
-		string id = GameStoreAssets.CAKE_GOOD.ItemId;
-		Host.Start("02_scene_game");
-		StoreInventory.GiveItem(id, 1);
-		try { test(); }
-		finally { StoreInventory.TakeItem(id, StoreInventory.GetItemBalance(id)); }
-	}
+	static string Good { get { return GameStoreAssets.CAKE_GOOD.ItemId; } }
 
 	/// The scene started, its instruction dismissed and a form chosen.
 	static void ChooseForm(string shape)
@@ -103,7 +92,7 @@ public class CakeTests
 	/// The decorating corner: baked with a free play, the cupboard open and the decoration buttons shown.
 	static void Decorate()
 	{
-		WithFreePlay(BakeToCupboard);
+		WithItem(Good, 1, BakeToCupboard);
 		Player.Run(0.5f);
 	}
 
@@ -137,10 +126,10 @@ public class CakeTests
 	[Fact]
 	public void TheWholeBakeReachesTheCupboardAndTakesTheFreePlay()
 	{
-		WithFreePlay(() =>
+		WithItem(Good, 1, () =>
 		{
 			BakeToCupboard();
-			Assert.Equal(0, LocalStoreInfo.GoodsBalances[GameStoreAssets.CAKE_GOOD.ItemId]);
+			Assert.Equal(0, LocalStoreInfo.GoodsBalances[Good]);
 		});
 		Assert.Equal(CakeStage.Decorating, Manager.Stage);
 		Assert.Equal(1, Count("sound minigame2_baking_done"));
@@ -155,7 +144,7 @@ public class CakeTests
 	[Fact]
 	public void TheOvenReadsTooEarlyAndTooLateAndRunsThePointerBackUntilTheRightWindow()
 	{
-		WithFreePlay(() =>
+		WithItem(Good, 1, () =>
 		{
 			ChooseForm("Star");
 			AddProducts();
@@ -174,17 +163,17 @@ public class CakeTests
 			Assert.Equal(2, Count("sound minigame2_baking_too_late"));
 			Assert.False(Oven.CakeBaked);
 			Player.Run(2f);
-			Assert.Equal(1, LocalStoreInfo.GoodsBalances[GameStoreAssets.CAKE_GOOD.ItemId]);
+			Assert.Equal(1, LocalStoreInfo.GoodsBalances[Good]);
 			Bake(2.5f);
 			Assert.True(Oven.CakeBaked);
-			Assert.Equal(0, LocalStoreInfo.GoodsBalances[GameStoreAssets.CAKE_GOOD.ItemId]);
+			Assert.Equal(0, LocalStoreInfo.GoodsBalances[Good]);
 		});
 	}
 
 	[Fact]
 	public void StirringCountsRoundsOfTheArrowsAndPausesWhenTheSpoonIsLetGo()
 	{
-		WithFreePlay(() =>
+		WithItem(Good, 1, () =>
 		{
 			ChooseForm("Heart");
 			AddProducts();

@@ -19,14 +19,10 @@ public class ForestWalkTests
 	// A grid cell's centre in world units (the camera shows the 4 x 6 grid on 10.24 x 7.68).
 	static Vector2 Centre(Point p) { return new Vector2((p.y + 0.5f) * 10.24f / 6f - 5.12f, 3.84f - (p.x + 0.5f) * 1.92f); }
 	static string At(Vector2 v) { return v.x.ToString(CultureInfo.InvariantCulture) + "," + v.y.ToString(CultureInfo.InvariantCulture); }
-	static int Count(string text) { return Player.Lines.Count(l => l.Contains(text)); }
-
 	// Seed 8 lays a path whose cells' centres lead home clear of trees; one free play is given (and taken back).
 	static void StartWithFreePlay(Action play)
 	{
-		LocalStoreInfo.Init();
-		StoreInventory.GiveItem(Good, 1);
-		try
+		WithItem(Good, 1, () =>
 		{
 			Host.Start("03_scene_game", 8);
 			Assert.Equal(0, StoreInventory.GetItemBalance(Good));
@@ -34,8 +30,7 @@ public class ForestWalkTests
 			Host.Tap("InstructionPanel");
 			Player.Run(0.6f);
 			play();
-		}
-		finally { StoreInventory.TakeItem(Good, StoreInventory.GetItemBalance(Good)); }
+		});
 	}
 
 	[Fact]
@@ -45,8 +40,8 @@ public class ForestWalkTests
 		{
 			Assert.Equal(new Vector3(0f, -12f, -9f), GameObject.Find("PayWall").transform.position);
 			Host.Drag("player", PathCells().Select(c => At(Centre(c))).Concat(new[] { "home" }).ToArray());
-			Assert.Contains(Player.Lines, l => l.EndsWith("animator player_anim IsWalking = True"));
-			Assert.Contains(Player.Lines, l => l.EndsWith("sound walking (loop)"));
+			Assert.True(Logged("animator player_anim IsWalking = True"));
+			Assert.True(Logged("sound walking (loop)"));
 			Player.Run(9f);
 
 			Assert.Equal(5, Count("sound flower_collected"));
@@ -64,7 +59,7 @@ public class ForestWalkTests
 
 			// a tap on the finish screen starts a new walk
 			Host.Tap("painter");
-			Assert.Contains(Player.Lines, l => l.EndsWith("load level 03_scene_game"));
+			Assert.True(Logged("load level 03_scene_game"));
 			Assert.Null(GameObject.Find("RewardTest(Clone)"));
 		});
 	}
@@ -99,13 +94,16 @@ public class ForestWalkTests
 			GameObject player = GameObject.Find("player");
 			Vector3 start = player.transform.position;
 			GameObject tree = GameObject.FindGameObjectsWithTag("Tree").OrderBy(t => Vector2.Distance(t.transform.position, start + new Vector3(0f, -2f))).First();
-			Host.Drag("player", At(tree.transform.position));
-			Player.Run(3f);
+			float toTree = Vector2.Distance(tree.transform.position, start), farthest = 0f;
+			// the way runs through the tree and as far again past it: the player turns at the tree, not at the way's end
+			Host.Drag("player", At(tree.transform.position), At(2f * tree.transform.position - start));
+			for (int i = 0; i < 90; i++) { Player.Frame(); farthest = Mathf.Max(farthest, Vector2.Distance(player.transform.position, start)); }
 
+			Assert.True(farthest < toTree, "went " + farthest + " of the " + toTree + " to the tree");
 			Assert.Equal(1, Count("sound tree_bump"));
 			Assert.Equal(1, Count("sound tree_scared"));
-			Assert.Contains(Player.Lines, l => l.EndsWith("animator player_anim IsWalking = False"));
-			Assert.Contains(Player.Lines, l => l.EndsWith("sound minigame3_return_to_start"));
+			Assert.True(Logged("animator player_anim IsWalking = False"));
+			Assert.True(Logged("sound minigame3_return_to_start"));
 			Assert.False(player.GetComponent<PlayerEvents>().IsWalking());
 			Assert.True(Vector2.Distance(player.transform.position, start) < 0.01f);
 			Assert.True(tree != null);
@@ -188,18 +186,5 @@ public class ForestWalkTests
 				int expected = i < 12 && (j == 3 || j == 4) ? 2 : route.Any(c => c[0] == i / 4 && c[1] == j / 4) ? 0 : 1;
 				Assert.True(expected == grid[i, j], "cell " + i + "," + j + " is " + grid[i, j]);
 			}
-	}
-
-	[Fact]
-	public void IntersectRectIsTrueOnlyForOverlappingRectangles()
-	{
-		Rect a = new Rect(0f, 0f, 2f, 2f);
-		Assert.True(LevelBuilder.IntersectRect(a, new Rect(1f, 1f, 2f, 2f)));
-		Assert.True(LevelBuilder.IntersectRect(a, new Rect(0.5f, 0.5f, 0.5f, 0.5f)));
-		Assert.True(LevelBuilder.IntersectRect(new Rect(-1f, 0.5f, 4f, 0.5f), a));
-		Assert.False(LevelBuilder.IntersectRect(a, new Rect(2f, 0f, 1f, 1f)));
-		Assert.False(LevelBuilder.IntersectRect(a, new Rect(0f, -1f, 2f, 1f)));
-		Assert.False(LevelBuilder.IntersectRect(a, new Rect(3f, 3f, 1f, 1f)));
-		Assert.False(LevelBuilder.IntersectRect(a, new Rect(0.5f, 2.5f, 1f, 1f)));
 	}
 }

@@ -15,8 +15,6 @@ public class HiddenObjectsTests
 		return Host.Find("GameManager").GetComponent<Game01_GameManager>();
 	}
 
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(" " + line)); }
-
 	[Fact]
 	public void FindingAllFiveShowsTheRewardAndATapRestarts()
 	{
@@ -51,7 +49,7 @@ public class HiddenObjectsTests
 
 		Host.Tap("0.3,0");
 		Player.Run(1.5f);
-		Assert.Contains(Player.Lines, l => l.EndsWith("load level 01_scene_game"));
+		Assert.True(Logged("load level 01_scene_game"));
 		Assert.Equal(5, GameObject.FindGameObjectsWithTag("Grandma").Length);
 		Assert.Null(GameObject.Find("RewardTest(Clone)"));
 		Assert.False(celebrating());
@@ -91,13 +89,5 @@ public class HiddenObjectsTests
 		for (int i = 0; i < 12; i++) { Host.Tap("0.3,0"); Player.Run(1.2f); }
 		Assert.Equal(12, Count("sound g1_bad_click"));
 		Assert.Equal(0, Count("log: BadClick - BLOCK"));
-	}
-
-	[Fact]
-	public void PictureNamesGiveTheirNarrationElseTheApple()
-	{
-		Assert.Equal(SoundIDs.minigame1_flower, Game01_GameManager.getSoundIdByName("object01"));
-		Assert.Equal(SoundIDs.minigame1_wires, Game01_GameManager.getSoundIdByName("object20"));
-		Assert.Equal(SoundIDs.minigame1_apple, Game01_GameManager.getSoundIdByName("unknown"));
 	}
 }

@@ -1,17 +1,15 @@
 // Story pages 01-03 (issue 6): taps, the shoe and carrot drops, the narrated text and the page navigation, run
 // through the pages' own scripts as the scene stand-ins join them.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Pages13Tests
 {
-	static bool Logged(string text) { return Player.Lines.Any(l => l.EndsWith(text)); }
-
 	[Fact]
 	public void TappingTheCatPlaysItsTongueAndSound()
 	{
 		Host.Start("01_scene");
+		Assert.True(Host.Find("CAT2").animation.IsPlaying("Idle"));
 		Host.Tap("CAT2");
 		Assert.True(Host.Find("CAT2").animation.IsPlaying("Tongue"));
 		Assert.True(Logged("sound cat_tongue"));
@@ -108,8 +106,11 @@ public class Pages13Tests
 		Scene02_Mole moles = Host.Find("MoleMain").GetComponent<Scene02_Mole>();
 		GameObject mole2 = Host.Find("Mole2");
 		Assert.False(mole2.activeSelf);
-		Player.Run(1.1f);
-		Assert.True(moles.Mole1Active && !moles.Mole2Active);
+		Assert.True(Host.Find("Mole1").animation.IsPlaying("Enter"));
+		Player.Run(0.9f);
+		Assert.False(moles.Mole1Active);
+		Player.Run(0.2f);
+		Assert.True(moles.Mole1Active && !moles.Mole2Active && Host.Find("Mole1").animation.IsPlaying("Idle"));
 		Host.Tap("Mole1");
 		Assert.False(moles.Mole1Active);
 		Player.Run(1.1f);
@@ -122,7 +123,7 @@ public class Pages13Tests
 		Player.Run(2.2f);
 		Assert.True(moles.Mole1Active && !moles.Mole2Active);
 		Assert.True(Logged("anim Mole1 Enter2"));
-		Assert.Equal(3, Player.Lines.Count(l => l.EndsWith("sound mole_dig_up")));
+		Assert.Equal(3, Count("sound mole_dig_up"));
 	}
 
 	[Fact]
@@ -143,7 +144,7 @@ public class Pages13Tests
 		Assert.True(Logged("sound hedge_jump"));
 		Player.Run(0.5f);
 		Host.Tap("Hedgehog");
-		Assert.Equal(1, Player.Lines.Count(l => l.EndsWith("sound hedge_jump")));
+		Assert.Equal(1, Count("sound hedge_jump"));
 		Player.Run(1.1f);
 		Assert.False(main.FirstPlane);
 		Assert.Equal(Host.Find("HGBackPlane").transform.position, hedgehog.transform.position);

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +6,6 @@ public class Pages47Tests
 {
 	static T Get<T>(string name) where T : Component { return Host.Find(name).GetComponent<T>(); }
 	static bool Playing(string name, string clip) { return Host.Find(name).animation.IsPlaying(clip); }
-	static int Index(string line) { return Player.Lines.FindIndex(l => l.EndsWith(line)); }
 
 	[Fact]
 	public void TappedCharactersReact()
@@ -91,8 +89,10 @@ public class Pages47Tests
 		Player.Run(1.2f);
 		Assert.Equal("04_scene", Application.loadedLevelName);
 		Host.Tap("UI_Restart");
-		Player.Run(1.2f);
-		Assert.Equal(2, Player.Lines.Count(l => l.EndsWith("scene loaded 04_scene")));
+		Player.Run(0.5f);
+		Assert.Equal(1, Count("scene loaded 04_scene"));
+		Player.Run(0.7f);
+		Assert.Equal(2, Count("scene loaded 04_scene"));
 	}
 
 	[Fact]

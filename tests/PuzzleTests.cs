@@ -39,8 +39,6 @@ public class PuzzleTests
 		Player.Frame();
 	}
 
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(line)); }
-
 	[Fact]
 	public void StartIsIdleUntilBothAPictureAndASizeAreChosen()
 	{

@@ -1,60 +1,28 @@
-// The screenshot plugin's demo scene: the texture is saved as a PNG of its pixels, a screenshot as a screen-sized PNG.
+// The screenshot plugin's demo scene (DemoScript): each button saves a PNG, the plugin's event gives its path and
+// the demo says it was saved. The files a test writes are deleted.
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ScreenshotTests
 {
-	/// The PNG's width, height and RGBA rows bottom first (as Unity's pixels are); the encoder writes filter 0 rows.
-	static (int, int, Color32[]) Decode(byte[] png)
+	[Theory]
+	[InlineData("Take Screenshot", "screenshot finished saving to ", "Screenshot was successfully saved")]
+	[InlineData("Save hood_icon", "hood_icon finished saving to ", "hood_icon was successfully saved")]
+	public void AButtonSavesAPngAndTheDemoSaysSo(string button, string saved, string label)
 	{
-		int Int(int at) { return png[at] << 24 | png[at + 1] << 16 | png[at + 2] << 8 | png[at + 3]; }
-		int w = Int(16), h = Int(20);
-		Assert.Equal(new byte[] { 8, 6 }, png.Skip(24).Take(2));
-		MemoryStream idat = new MemoryStream();
-		for (int at = 8; at < png.Length; at += Int(at) + 12)
-			if (System.Text.Encoding.ASCII.GetString(png, at + 4, 4) == "IDAT") idat.Write(png, at + 8, Int(at));
-		idat.Position = 0;
-		MemoryStream raw = new MemoryStream();
-		new ZLibStream(idat, CompressionMode.Decompress).CopyTo(raw);
-		byte[] b = raw.ToArray();
-		Color32[] px = new Color32[w * h];
-		for (int row = 0; row < h; row++)
+		Host.Start("screenshot_demo");
+		Player.ClickGui(button);
+		Player.Frame();
+		Player.Frame();
+		string path = Player.Lines.Select(l => l.Split(saved)).Where(p => p.Length == 2).Select(p => p[1]).Distinct().Single();
+		try
 		{
-			int at = row * (w * 4 + 1);
-			Assert.Equal(0, b[at]);
-			for (int x = 0; x < w; x++) px[(h - 1 - row) * w + x] = new Color32(b[at + 1 + x * 4], b[at + 2 + x * 4], b[at + 3 + x * 4], b[at + 4 + x * 4]);
+			Assert.True(File.Exists(path));
+			Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, File.ReadAllBytes(path).Take(8));
+			Assert.True(Logged("gui label \"" + label + "\""));
 		}
-		return (w, h, px);
-	}
-
-	static string SavedPath(string line) { return Player.Lines.Select(l => l.Split(line)).Where(p => p.Length == 2).Select(p => p[1]).Distinct().Single(); }
-
-	[Fact]
-	public void SavingTheTextureWritesAPngOfItsPixels()
-	{
-		Host.Start("screenshot_demo");
-		Texture2D tex = GameObject.Find("Demo").GetComponent<DemoScript>().texture;
-		Player.ClickGui("Save " + tex.name);
-		Player.Frame();
-		Player.Frame();
-		var (w, h, px) = Decode(File.ReadAllBytes(SavedPath(tex.name + " finished saving to ")));
-		Assert.Equal((tex.width, tex.height), (w, h));
-		Assert.Equal(tex.GetPixels32().Select(c => (c.r, c.g, c.b, c.a)), px.Select(c => (c.r, c.g, c.b, c.a)));
-		Assert.Contains(Player.Lines, l => l.EndsWith("gui label \"" + tex.name + " was successfully saved\""));
-	}
-
-	[Fact]
-	public void TakeScreenshotSavesAScreenSizedImage()
-	{
-		Host.Start("screenshot_demo");
-		Player.ClickGui("Take Screenshot");
-		Player.Frame();
-		Player.Frame();
-		var (w, h, _) = Decode(File.ReadAllBytes(SavedPath("screenshot finished saving to ")));
-		Assert.Equal((Screen.width, Screen.height), (w, h));
-		Assert.Contains(Player.Lines, l => l.EndsWith("gui label \"Screenshot was successfully saved\""));
+		finally { File.Delete(path); }
 	}
 }

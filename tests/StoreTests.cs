@@ -1,22 +1,11 @@
 // The store on the title screen: the pay wall's buy button behind the parental gate, the purchase answered unpaid,
-// and the contents buttons locked or counting the free plays. Items a test gives are taken back (balances are static).
-using System;
-using System.Linq;
+// and the contents buttons locked or counting the free plays.
 using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
 public class StoreTests
 {
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(line)); }
-
-	static void WithItem(string itemId, int amount, Action test)
-	{
-		StoreInventory.GiveItem(itemId, amount);
-		try { test(); }
-		finally { StoreInventory.TakeItem(itemId, StoreInventory.GetItemBalance(itemId)); }
-	}
-
 	const string Purchase = "Store: purchase of full_game not completed (unpaid)";
 
 	[Fact]
@@ -78,7 +67,6 @@ public class StoreTests
 	[Fact]
 	public void FreePlaysUnlockAGameAndItsCounterFollowsTheBalance()
 	{
-		Host.Start("00_title");
 		WithItem(GameStoreAssets.CAKE_GOOD.ItemId, 2, () =>
 		{
 			Host.Start("00_title");

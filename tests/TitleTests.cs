@@ -1,12 +1,9 @@
-// The title screen (00_title): music, Play, Buy, the instruction panel and the narration service, run as the scene joins them.
-using System.Linq;
+// The title screen (00_title): music, Play, Buy and the instruction panel, run as the scene joins them.
 using UnityEngine;
 using Xunit;
 
 public class TitleTests
 {
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(line)); }
-
 	[Fact]
 	public void MusicIsNotRestartedWhenItsClipAlreadyPlays()
 	{
@@ -69,18 +66,5 @@ public class TitleTests
 		Player.Run(1f);
 		Assert.True(panel.isActive);
 		Assert.Equal(2, Count("sound title_buy"));
-	}
-
-	[Fact]
-	public void ANewNarrationLineReplacesTheOneBeingRead()
-	{
-		Host.Start("00_title");
-		Toolbox.Instance.ReadSound(SoundIDs.minigame1_apple, 0f);
-		Player.Frame();
-		Toolbox.Instance.ReadSound(SoundIDs.minigame1_book, 0.2f);
-		Player.Run(0.3f);
-		string[] playing = Toolbox.Instance.GetComponents<AudioSource>().Where(s => s.isPlaying).Select(s => s.clip.name).ToArray();
-		Assert.Contains("minigame1_book", playing);
-		Assert.DoesNotContain("minigame1_apple", playing);
 	}
 }

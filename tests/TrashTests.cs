@@ -23,8 +23,6 @@ public class TrashTests
 
 	static string Name(Game06_Trash t) { return t.transform.Find("Sprite").GetComponent<SpriteRenderer>().sprite.name; }
 
-	static int Count(string line) { return Player.Lines.Count(l => l.EndsWith(" " + line)); }
-
 	[Fact]
 	public void SortingEveryPieceIntoItsCanShowsTheRewardAndATapRestarts()
 	{
@@ -50,7 +48,7 @@ public class TrashTests
 
 		Host.Tap("0,0");
 		Player.Run(1.5f);
-		Assert.Contains(Player.Lines, l => l.EndsWith("load level 06_scene_game"));
+		Assert.True(Logged("load level 06_scene_game"));
 	}
 
 	[Fact]
@@ -80,6 +78,19 @@ public class TrashTests
 		Assert.Equal(from, glass.transform.position);
 		Assert.Equal(left, manager.TrashNumber);
 		Assert.DoesNotContain(Player.Lines, l => l.Contains("shown GUI_NotTrash"));
+	}
+
+	[Fact]
+	public void ASecondWrongCanIsReadInsteadOfTheFirst()
+	{
+		Begin();
+		Host.Drag(Name(Pieces(2)[0]), Cans[1]);
+		Host.Drag(Name(Pieces(1)[0]), Cans[2]);
+		Player.Run(0.3f);
+		string[] heard = Toolbox.Instance.GetComponents<AudioSource>().Where(s => s.isPlaying).Select(s => s.clip.name).ToArray();
+		Assert.Equal(new[] { 1, 1 }, new[] { Count("sound minigame6_paper"), Count("sound minigame6_plastic") });
+		Assert.Contains("minigame6_plastic", heard);
+		Assert.DoesNotContain("minigame6_paper", heard);
 	}
 
 	[Fact]
