@@ -27,12 +27,12 @@ public static partial class Scenes
 		GameObject prefab = Make.Obj("HiddenObject");
 		prefab.tag = "Grandma";
 		Make.Box(prefab, 1.2f, 1.2f);
-		Waiting(prefab, Make.Clip("Game01_Object_Found", 0.5f));
+		Make.Anim(prefab, false, Make.Clip("Game01_Object_Found", 0.5f));
 		Make.Sprite(Make.Obj("Sprite", 0f, 0f, 0f, prefab), "blank", 1.2f, 1.2f);
 		Game01_Object objectPrefab = Make.Add<Game01_Object>(Player.MakePrefab(prefab));
 
 		GameObject hint = Make.Obj("Hint", 3.9f, 0f, -1f);
-		Waiting(hint, Make.Clip("Game01_Hint_Start", 1f, WrapMode.Once, 1f, "ActivateRandomObjects"));
+		Make.Anim(hint, false, Make.Clip("Game01_Hint_Start", 1f, WrapMode.Once, 1f, "ActivateRandomObjects"));
 		GameObject hintSprite = Make.Obj("hintSprite", 3.9f, 1.5f, -1.1f, hint);
 		Make.Sprite(hintSprite, "hint_empty", 1.4f, 1.4f);
 		Make.Anim(hintSprite, false, Make.Clip("Game01_Hint_Show", 0.5f), Make.Clip("Game01_Hint_Hide", 0.5f));
@@ -67,7 +67,7 @@ public static partial class Scenes
 		GameObject penalty = Make.Obj("PenaltyText", 0f, 0f, -2f);
 		GameObject seconds = Make.Obj("PenaltySeconds", 0f, 0f, -2f, penalty);
 		Make.Sprite(seconds, "penalty5", 2f, 2f).enabled = false;
-		Waiting(seconds, Make.Clip("Game01_PenaltySeconds", 1f));
+		Make.Anim(seconds, false, Make.Clip("Game01_PenaltySeconds", 1f));
 		Make.Add<Game01_PenaltyText>(penalty, p =>
 		{
 			p.sprite1 = Make.Sprite("penalty1"); p.sprite2 = Make.Sprite("penalty2"); p.sprite3 = Make.Sprite("penalty3");
@@ -79,12 +79,6 @@ public static partial class Scenes
 	public static void Narration(params SoundIDs[] ids)
 	{
 		foreach (SoundIDs id in ids) Player.RegisterResource(Toolbox.Instance.GetResourceSoundPath(id), new AudioClip(id.ToString(), 1.5f));
-	}
-
-	/// An Animation whose default clip waits for the scripts' animation.Play().
-	public static void Waiting(GameObject go, AnimationClip clip)
-	{
-		Make.Anim(go, false, clip).clip = clip;
 	}
 
 	/// Sets the numbered inspector fields PREFIX01..PREFIXnn of a script, as the inspector would.

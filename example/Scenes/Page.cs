@@ -1,5 +1,5 @@
 // Parts every story page holds: "SceneManager" with the page's text clip, the parchment (text scroll), "SoundScript"
-// (AllSounds), the characters, and the navigation buttons (UI_Prev, UI_Restart; UI_Scene for a minigame's way back).
+// (AllSounds) and the navigation buttons (UI_Prev, UI_Restart; UI_Scene for a minigame's way back).
 using System.Reflection;
 using UnityEngine;
 
@@ -39,16 +39,6 @@ public static class Page
 			foreach (FieldInfo f in typeof(AllSounds).GetFields())
 				if (f.FieldType == typeof(SoundAsset)) f.SetValue(a, Make.Sound(f.Name));
 		});
-	}
-
-	/// A character or animal: a sprite with a box collider to tap, and an Animation holding the clips whose length,
-	/// wrap mode or events the scripts rely on (any other clip it plays is a 1 s Once clip).
-	public static GameObject Actor(string name, float x, float y, float w, float h, params AnimationClip[] clips)
-	{
-		GameObject go = Make.Obj(name, x, y, 0f);
-		Make.Sprite(go, name.ToLower(), w, h, true);
-		Make.Anim(go, false, clips);
-		return go;
 	}
 
 	/// A navigation button, in front of a summoned pay wall so that a locked game can still be left.

@@ -12,8 +12,7 @@ public static partial class Scenes
 		Make.Camera();
 		Page.Back();
 		Common.RewardPrefabs();
-		foreach (SoundIDs id in new[] { SoundIDs.minigame_bravo, SoundIDs.minigame_great })
-			Player.RegisterResource(Singleton<Toolbox>.Instance.GetResourceSoundPath(id), new AudioClip(id.ToString(), 1f));
+		Narration(SoundIDs.minigame_bravo, SoundIDs.minigame_great);
 
 		GameObject piece = Make.Obj("Puzzle");
 		piece.tag = "Puzzle";
