@@ -8,8 +8,8 @@ public class StoreTests
 {
 	const string Purchase = "Store: purchase of full_game not completed (unpaid)";
 
-	[Fact]
-	public void TheGateAsksForThePurchaseOnlyAfterTheHoldAndItStaysUnpaid()
+	/// Buy on the title, its instruction panel tapped away, then the pay wall's buy button: the gate shows.
+	static void ShowTheGate()
 	{
 		Host.Start("00_title");
 		Host.Tap("Buy");
@@ -18,6 +18,12 @@ public class StoreTests
 		Player.Run(1f);
 		Host.Tap("BuyButton");
 		Assert.True(GameObject.Find("ParentalGate"));
+	}
+
+	[Fact]
+	public void TheGateAsksForThePurchaseOnlyAfterTheHoldAndItStaysUnpaid()
+	{
+		ShowTheGate();
 		Host.Tap("ParentalGate");
 		Host.Hold("ParentalGate", 2f);
 		Player.Run(2f);
@@ -34,13 +40,7 @@ public class StoreTests
 	[Fact]
 	public void TheCloseButtonHidesTheGateAndNothingIsBought()
 	{
-		Host.Start("00_title");
-		Host.Tap("Buy");
-		Player.Run(1f);
-		Host.Tap("InstructionPanel");
-		Player.Run(1f);
-		Host.Tap("BuyButton");
-		Assert.True(GameObject.Find("ParentalGate"));
+		ShowTheGate();
 		Player.Press(Host.Point("ParentalGateClose"));
 		Player.Run(2f);
 		Player.Release();
