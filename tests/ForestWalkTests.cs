@@ -163,6 +163,15 @@ public class ForestWalkTests
 			if (a.x != b.x && a.y != b.y) continue;
 			Assert.DoesNotContain(trees, t => Vector2.Distance(t.transform.position, Centre(cells[i])) < 0.5f);
 		}
+
+		// the trees' noise at its top: those of the first row and column may be shifted out past the edge
+		Player.Reset();
+		Scenes.RegisterAll();
+		UnityEngine.Random.seed = 3;
+		Player.LoadScene("03_scene_game");
+		Level.noiseStretgh = 0.1f;
+		Player.Frame();
+		Assert.True(GameObject.FindGameObjectsWithTag("Tree").Length > 40);
 	}
 
 	[Fact]

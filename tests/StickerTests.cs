@@ -40,4 +40,18 @@ public class StickerTests
 		Assert.False(Sticker("Sticker_Basket").selected);
 		Assert.False(GameObject.Find("Gizmo").renderer.enabled);
 	}
+
+	[Fact]
+	public void TheCornerGizmoHidesWhenClearedAndComesBackOnTheSameSticker()
+	{
+		Host.Start("04_scene_game");
+		GameGizmo gizmo = GameObject.Find("GameGizmo").GetComponent<GameGizmo>();
+		GameObject basket = GameObject.Find("Sticker_Basket");
+		gizmo.SelectedObject = basket;
+		gizmo.SelectedObject = null;
+		Assert.False(GameObject.Find("gizmo_cross").renderer.enabled);
+		gizmo.SelectedObject = basket;
+		Assert.True(GameObject.Find("gizmo_cross").renderer.enabled);
+		Assert.Equal((Vector2)basket.renderer.bounds.max, (Vector2)GameObject.Find("gizmo_cross").transform.position);
+	}
 }

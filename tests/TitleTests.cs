@@ -25,8 +25,11 @@ public class TitleTests
 		Assert.Equal("title_play_pressed", GameObject.Find("Play").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal(1, Count("sound click"));
 		Assert.Equal(0, Count("load level 01_scene"));
+		// the fade begun on the press is seen to its end before the page loads
 		Player.Release();
 		Player.Frame();
+		Assert.Equal(0, Count("load level 01_scene"));
+		Player.Run(1f);
 		Assert.Equal(1, Count("load level 01_scene"));
 	}
 
@@ -53,6 +56,8 @@ public class TitleTests
 	{
 		Host.Start("00_title");
 		InstructionPanel panel = GameObject.Find("InstructionPanel").GetComponent<InstructionPanel>();
+		// the title's panel waits for its button: nothing is blocked before
+		Assert.False(InstructionPanel.isBlocked());
 		Host.Tap("uiButtonInstruction");
 		Player.Run(1f);
 		Assert.True(panel.isActive);
@@ -66,5 +71,14 @@ public class TitleTests
 		Player.Run(1f);
 		Assert.True(panel.isActive);
 		Assert.Equal(2, Count("sound title_buy"));
+
+		// a new instruction for a panel that is down comes up with its text and its sound
+		Host.Tap("InstructionPanel");
+		Player.Run(1f);
+		panel.SetInstruction(new InstructionSet { stringID = StringIDs.minigame6_instruction, soundID = SoundIDs.minigame6_instruction });
+		Player.Run(1f);
+		Assert.True(panel.isActive);
+		Assert.Equal(1, Count("sound minigame6_instruction"));
+		Assert.Equal(Toolbox.Instance.GetResourceString(StringIDs.minigame6_instruction), GameObject.Find("InstructionText").GetComponent<TextMesh>().text);
 	}
 }

@@ -55,6 +55,7 @@ public class MenuManager : MonoBehaviour
 			1f, //time
 			"position", //prop
 			activeMenuSpawnPoint); //end val
+		activeMenu = null;
 	}
 	
 	public void SummonMenu(GameObject caller, GameObject menu){		

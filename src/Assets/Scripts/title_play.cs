@@ -24,7 +24,10 @@ public class TitlePlay : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
+		// load level once the fade is done
+		if (alpha == 1) {
+			Application.LoadLevel("01_scene");
+		}
 
 	}
 
@@ -67,9 +70,6 @@ public class TitlePlay : MonoBehaviour {
 		Sprite spr = Sprite.Create (tex, new Rect(0,0,tex.width,tex.height), new Vector2(0.5f,0.5f), 200f);
 		GetComponent<SpriteRenderer>().sprite = spr;
 		Debug.Log ("Play_up_spr:" + spr);
-
-		// load level
-		Application.LoadLevel("01_scene");
 	}
 
 

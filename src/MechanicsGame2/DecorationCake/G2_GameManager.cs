@@ -365,6 +365,7 @@ public class Game01_GameManager : MonoBehaviour {
     void blockClicks()
     {
         Game01_PenaltyText.blockTime = 5.0f;
+        timesList.Clear();
         Game01_Object.isBlocked = true;
         Game01_PenaltyText ptScript = GameObject.Find("PenaltyText").GetComponent<Game01_PenaltyText>();
         ptScript.show();

@@ -29,7 +29,7 @@ public class Game01_Object : MonoBehaviour
 	void OnMouseUp ()
 	{
         // zablokowany obiekt
-        if (isBlocked)
+        if (isBlocked || isMoving)
         {
             return;
         }

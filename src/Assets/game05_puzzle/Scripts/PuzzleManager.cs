@@ -235,7 +235,7 @@ public class PuzzleManager : MonoBehaviour
                 GameObject puzzleObj = GameObject.Instantiate(puzzlePref, new Vector3(0, 0, z), Quaternion.identity) as GameObject;
                 puzzleBrick puzzle = (puzzleBrick)puzzleObj.GetComponent(typeof(puzzleBrick));
 
-                puzzleBrick.snapDist = snapDist;
+                updateSnapDist(snapDist);
                 puzzleObj.transform.parent = board.transform;
 
                 Mesh[] mes = new Mesh[4];

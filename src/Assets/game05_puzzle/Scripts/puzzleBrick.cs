@@ -57,12 +57,12 @@ public class puzzleBrick : MonoBehaviour
             else
             {
                 isClickable = true;
+                isPlaced = true;
                 if (hasMoved)
                 {
                     GameObject.Find("PuzzleManager").GetComponent<PuzzleManager>().PuzzleBrickOnTarget();
                     OnPuzzlePlaced();
                 }
-                isPlaced = true;
             }
         }
 
@@ -367,7 +367,7 @@ public class puzzleBrick : MonoBehaviour
         Mesh combined = new Mesh();
         combined.CombineMeshes(ci, true);
         GetComponent<MeshFilter>().mesh = combined;
-                        targetRotation = (int) UnityEngine.Random.Range(0, 3) * 90.0f;
+                        targetRotation = (int) UnityEngine.Random.Range(0, 4) * 90.0f;
                 currentRotation = targetRotation;
 				
 				Quaternion q = Quaternion.AngleAxis(currentRotation, Vector3.forward);

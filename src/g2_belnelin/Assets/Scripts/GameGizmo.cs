@@ -92,6 +92,7 @@ public class GameGizmo : MonoBehaviour {
             {
                 //set master transform parent to null
                 goMaster.transform.parent = null;
+                selectedObject = null;
                 
                 goCross.renderer.enabled = false;
                 goUpArrow.renderer.enabled = false;

@@ -35,7 +35,7 @@ public class InstructionPanel : MonoBehaviour
 
 	void Start()
 	{
-		mBlocked = true;
+		mBlocked = StartupSummon;
 
 		panel = GameObject.Find ("panel-clear");
 		summonPointObject = GameObject.Find ("InstructionSummonPoint");
@@ -78,6 +78,12 @@ public class InstructionPanel : MonoBehaviour
 		if (set == null) return;
 
 		instruction = set;
+		if (!isActive)
+		{
+			ApplyInstructionSet();
+			Summon();
+			return;
+		}
 		summonAfterDismiss = true;
 	}
 

@@ -74,11 +74,11 @@ public class DecorationStroke : MonoBehaviour {
 			if(useEndCap) {
 				line.drawEnd = lineIndex;
 			}
-			if(lineIndex >= maxPoints - 1)
-				canDraw = false;
-				
 			if(canDraw)
 				line.Draw3D ();
+				
+			if(lineIndex >= maxPoints - 1)
+				canDraw = false;
 		}
 
 		if (oldWidth != Screen.width) {
@@ -101,8 +101,8 @@ public class DecorationStroke : MonoBehaviour {
 			
 			canDraw = true;
 		} else {
-            mousePos = mousePos3 - previousPosition;
-			if (mousePos.sqrMagnitude > 0.01f && canDraw) {
+            mousePos = Camera.main.WorldToScreenPoint(mousePos3) - Camera.main.WorldToScreenPoint(previousPosition);
+			if (mousePos.sqrMagnitude > sqrMinPixelMove && canDraw) {
 				previousPosition = linePoints [++lineIndex] = mousePos3;
 			}
 		}

@@ -113,6 +113,8 @@ public class Game03_FinishScreen : MonoBehaviour
 		bigSpritesArray = lb.flowerBigSprites;
 
 		lastPhaseI = -1;
+		flowersSoundPlayed = false;
+		finishedSoundPlayed = false;
 		startTime = Time.time;
 		isRunning = true;
 	}

@@ -379,8 +379,8 @@ public class LevelBuilder : MonoBehaviour
 				float yshift = s * Mathf.Sin(shape);
 				float x = j + xshift;
 				float y = i + yshift;
-				int col = (int)(x * dim.y * 4);
-				int row = (int)(y * dim.x * 4);
+				int col = Mathf.Max(0, (int)(x * dim.y * 4));
+				int row = Mathf.Max(0, (int)(y * dim.x * 4));
 				if (col > 4 * dim.y - 1)
 				{
 					col = 4 * dim.y - 1;
@@ -462,6 +462,10 @@ public class LevelBuilder : MonoBehaviour
 			float b = -(x - 0.5f) * camheight;
 			go.transform.position = new Vector3(a, b, -x / 100f);
 			go.transform.parent = transform;
+		}
+		else
+		{
+			RespawnFlower(go);
 		}
 	}
 

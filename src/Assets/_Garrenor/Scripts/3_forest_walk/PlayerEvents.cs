@@ -55,7 +55,7 @@ public class PlayerEvents : MonoBehaviour
 		//flip player image
 		Vector3 changeVec = transform.position - lastPos;
 		Vector3 v = playerAnimator.transform.localEulerAngles;
-		v.y = (changeVec.x < 0 ? 180 : 0);
+		v.y = (changeVec.x < 0 ? 180 : changeVec.x > 0 ? 0 : v.y);
 		playerAnimator.transform.localEulerAngles = v;
 		lastPos = transform.position;
 	}
