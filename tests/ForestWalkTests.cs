@@ -165,13 +165,9 @@ public class ForestWalkTests
 		}
 
 		// the trees' noise at its top: those of the first row and column may be shifted out past the edge
-		Player.Reset();
-		Scenes.RegisterAll();
-		UnityEngine.Random.seed = 3;
-		Player.LoadScene("03_scene_game");
 		Level.noiseStretgh = 0.1f;
-		Player.Frame();
-		Assert.True(GameObject.FindGameObjectsWithTag("Tree").Length > 40);
+		typeof(LevelBuilder).GetMethod("GenTrees", Own).Invoke(Level, null);
+		Assert.True(GameObject.FindGameObjectsWithTag("Tree").Length > trees.Length + 40);
 	}
 
 	[Fact]
