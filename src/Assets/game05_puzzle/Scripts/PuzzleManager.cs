@@ -147,8 +147,8 @@ public class PuzzleManager : MonoBehaviour
         if (!finishDone)
         {
             //show reward screen:
-            Object star1 = Resources.Load("RewardTest");
-            rewardPrefab = Object.Instantiate(star1) as GameObject;
+            Object rewardPrefabRes = Resources.Load("RewardTest");
+            rewardPrefab = Object.Instantiate(rewardPrefabRes) as GameObject;
             int r = (int)Random.Range(0f, 1.9999f);
             if (r == 0)
             {
@@ -191,9 +191,9 @@ public class PuzzleManager : MonoBehaviour
         boardOffset.Scale(sz);
         boardPos += boardOffset;
 
-        Vector3 boardOffset2 = new Vector3(sizeY * 0.5f, sizeX * 0.5f, 0);
-        boardOffset2.Scale(sz);
-        boardPos -= boardOffset2;
+        Vector3 halfBoardSize = new Vector3(sizeY * 0.5f, sizeX * 0.5f, 0);
+        halfBoardSize.Scale(sz);
+        boardPos -= halfBoardSize;
 
         board.transform.position = boardPos;
         board.transform.localScale = sz;
@@ -258,8 +258,7 @@ public class PuzzleManager : MonoBehaviour
                         mes[k] = meshes[getEdgeType(i, j, k)];
                 }
 
-                int tp = 0;
-                puzzle.createBrick(mes, tp, sizeY, sizeX, -i, j);
+                puzzle.createBrick(mes, 0, sizeY, sizeX, -i, j);
                 puzzle.destinationPos.x = posX;
                 puzzle.destinationPos.y = posY;
                 puzzle.destinationPos.z = z;
@@ -310,9 +309,9 @@ public class PuzzleManager : MonoBehaviour
     
     Vector3 getNextRandomPosition()
     {
-        int cnt = (int)Random.Range(0, randomPos.Count);
-        Vector3 res =(Vector3) randomPos[cnt];
-        randomPos.RemoveAt(cnt);
+        int index = Random.Range(0, randomPos.Count);
+        Vector3 res =(Vector3) randomPos[index];
+        randomPos.RemoveAt(index);
         return res;
     }
 
@@ -328,17 +327,16 @@ public class PuzzleManager : MonoBehaviour
             edge = 1;
             y++;
         }
-        int num = x * 10000 + y * 100 + edge;
-        return num;
+        return x * 10000 + y * 100 + edge;
     }
 
 
     int getEdgeType(int x, int y, int edge)
     {
 
-        int num = getEdgeIndex(x, y, edge);
+        int edgeIndex = getEdgeIndex(x, y, edge);
         int edgeType = 0;
-        if (edgeTypes.TryGetValue(num, out edgeType))
+        if (edgeTypes.TryGetValue(edgeIndex, out edgeType))
         {
             if (edgeType % 2 != 0)
             {
@@ -352,7 +350,7 @@ public class PuzzleManager : MonoBehaviour
         }
 
         edgeType = Random.Range(1, meshes.Length);
-        edgeTypes.Add(num, edgeType);
+        edgeTypes.Add(edgeIndex, edgeType);
         return edgeType;
     }
 

@@ -82,8 +82,7 @@ public class puzzleBrick : MonoBehaviour
                 currentRotation -= 360f;
             }
          
-            Quaternion q = Quaternion.AngleAxis(currentRotation, Vector3.forward);
-            transform.localRotation = q;
+            transform.localRotation = Quaternion.AngleAxis(currentRotation, Vector3.forward);
             transform.localScale = Vector3.one;
         }
 
@@ -111,14 +110,12 @@ public class puzzleBrick : MonoBehaviour
 			Input.mousePosition.y, 
 			Camera.main.transform.position.z);
 
-        Vector3 mouseWorldPos = Camera.main.ScreenToWorldPoint(mouse);
-        return mouseWorldPos;
+        return Camera.main.ScreenToWorldPoint(mouse);
     }
 
     Vector3 getParentLocalPos(Vector3 worldPos)
     {
-        Vector3 localPos = gameObject.transform.parent.worldToLocalMatrix * worldPos;
-        return localPos;
+        return gameObject.transform.parent.worldToLocalMatrix * worldPos;
     }
 	
 	void OnMouseDrag()
@@ -173,9 +170,6 @@ public class puzzleBrick : MonoBehaviour
         }
         else
         {
-            Vector3 dvec = pos + dragDelta;
-						
-            bool bR = transform.rotation.Equals(Quaternion.identity);
             Debug.Log("___snapDist:" + snapDist);
 
             float dx = transform.localPosition.x - targetPositionX;
@@ -344,15 +338,10 @@ public class puzzleBrick : MonoBehaviour
             instances[i] = (Mesh)Object.Instantiate(meshes[i]);
         }
 
-        Vector2 offset = new Vector2((float)x / (float)sizeX, (float)y / (float)sizeY);
-        Vector2[] uv1 = rotateUVs(instances[0].uv, 0, sizeX, sizeY, -x, y);
-        instances[0].uv = uv1;
-        Vector2[] uv2 = rotateUVs(instances[1].uv, 1, sizeX, sizeY, -x, y);
-        instances[1].uv = uv2;
-        Vector2[] uv3 = rotateUVs(instances[2].uv, 2, sizeX, sizeY, -x, y);
-        instances[2].uv = uv3;
-        Vector2[] uv4 = rotateUVs(instances[3].uv, 3, sizeX, sizeY, -x, y);
-        instances[3].uv = uv4;
+        instances[0].uv = rotateUVs(instances[0].uv, 0, sizeX, sizeY, -x, y);
+        instances[1].uv = rotateUVs(instances[1].uv, 1, sizeX, sizeY, -x, y);
+        instances[2].uv = rotateUVs(instances[2].uv, 2, sizeX, sizeY, -x, y);
+        instances[3].uv = rotateUVs(instances[3].uv, 3, sizeX, sizeY, -x, y);
 
         CombineInstance[] ci = new CombineInstance[4];
         ci[0].mesh = instances[0];
@@ -367,11 +356,10 @@ public class puzzleBrick : MonoBehaviour
         Mesh combined = new Mesh();
         combined.CombineMeshes(ci, true);
         GetComponent<MeshFilter>().mesh = combined;
-                        targetRotation = (int) UnityEngine.Random.Range(0, 4) * 90.0f;
+                        targetRotation = UnityEngine.Random.Range(0, 4) * 90.0f;
                 currentRotation = targetRotation;
 				
-				Quaternion q = Quaternion.AngleAxis(currentRotation, Vector3.forward);
-				transform.localRotation = q;	
+				transform.localRotation = Quaternion.AngleAxis(currentRotation, Vector3.forward);
 
 				Vector3 pps = transform.position;
 				pps.x=0;

@@ -173,10 +173,10 @@ public class Game06_Game_Manager : MonoBehaviour
 			AllPaper[r] = tmp;
 		}
 
-		List<int> AllNumbers1 = new List<int>();
+		List<int> PaperIndices = new List<int>();
 		for(int i = 0; i < 6; i++)
 		{
-			AllNumbers1.Add(i);
+			PaperIndices.Add(i);
 		}
 
 		for(int i = 0; i < Random.Range(4, 6); i++)
@@ -184,9 +184,9 @@ public class Game06_Game_Manager : MonoBehaviour
 			Game06_Trash Temporary;
 			Temporary = (Game06_Trash)Instantiate(prefab);
 			Temporary.GetComponent<Game06_Trash>().TrashType = 1;
-			int Number = Random.Range(0, AllNumbers1.Count);
-			int Whatsprite = AllNumbers1[Number];
-			AllNumbers1.RemoveAt(Number);
+			int Number = Random.Range(0, PaperIndices.Count);
+			int Whatsprite = PaperIndices[Number];
+			PaperIndices.RemoveAt(Number);
 			Temporary.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = AllPaper[Whatsprite];
 		}
 
@@ -205,10 +205,10 @@ public class Game06_Game_Manager : MonoBehaviour
 			AllPlastic[r] = tmp;
 		}
 
-		List<int> AllNumbers2 = new List<int>();
+		List<int> PlasticIndices = new List<int>();
 		for(int i = 0; i < 6; i++)
 		{
-			AllNumbers2.Add(i);
+			PlasticIndices.Add(i);
 		}
 		
 		for(int i = 0; i < Random.Range(4, 6); i++)
@@ -216,9 +216,9 @@ public class Game06_Game_Manager : MonoBehaviour
 			Game06_Trash Temporary;
 			Temporary = (Game06_Trash)Instantiate(prefab);
 			Temporary.GetComponent<Game06_Trash>().TrashType = 2;
-			int Number = Random.Range(0, AllNumbers2.Count);
-			int Whatsprite = AllNumbers2[Number];
-			AllNumbers2.RemoveAt(Number);
+			int Number = Random.Range(0, PlasticIndices.Count);
+			int Whatsprite = PlasticIndices[Number];
+			PlasticIndices.RemoveAt(Number);
 			Temporary.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = AllPlastic[Whatsprite];
 		}
 		
@@ -237,10 +237,10 @@ public class Game06_Game_Manager : MonoBehaviour
 			AllGlass[r] = tmp;
 		}
 		
-		List<int> AllNumbers3 = new List<int>();
+		List<int> GlassIndices = new List<int>();
 		for(int i = 0; i < 6; i++)
 		{
-			AllNumbers3.Add(i);
+			GlassIndices.Add(i);
 		}
 
 		for(int i = 0; i < Random.Range(4, 6); i++)
@@ -248,9 +248,9 @@ public class Game06_Game_Manager : MonoBehaviour
 			Game06_Trash Temporary;
 			Temporary = (Game06_Trash)Instantiate(prefab);
 			Temporary.GetComponent<Game06_Trash>().TrashType = 3;
-			int Number = Random.Range(0, AllNumbers3.Count);
-			int Whatsprite = AllNumbers3[Number];
-			AllNumbers3.RemoveAt(Number);
+			int Number = Random.Range(0, GlassIndices.Count);
+			int Whatsprite = GlassIndices[Number];
+			GlassIndices.RemoveAt(Number);
 			Temporary.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = AllGlass[Whatsprite];
 		}
 
@@ -269,10 +269,10 @@ public class Game06_Game_Manager : MonoBehaviour
 			AllNotrash[r] = tmp;
 		}
 		
-		List<int> AllNumbers4 = new List<int>();
+		List<int> NotrashIndices = new List<int>();
 		for(int i = 0; i < 6; i++)
 		{
-			AllNumbers4.Add(i);
+			NotrashIndices.Add(i);
 		}
 		
 		for(int i = 0; i < Random.Range(4, 6); i++)
@@ -280,18 +280,18 @@ public class Game06_Game_Manager : MonoBehaviour
 			Game06_Trash Temporary;
 			Temporary = (Game06_Trash)Instantiate(prefab);
 			Temporary.GetComponent<Game06_Trash>().TrashType = 4;
-			int Number = Random.Range(0, AllNumbers4.Count);
-			int Whatsprite = AllNumbers4[Number];
-			AllNumbers4.RemoveAt(Number);
+			int Number = Random.Range(0, NotrashIndices.Count);
+			int Whatsprite = NotrashIndices[Number];
+			NotrashIndices.RemoveAt(Number);
 			Temporary.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = AllNotrash[Whatsprite];
 		}
 
 		AllTrash = GameObject.FindGameObjectsWithTag("Trash");
 		foreach(GameObject trash in AllTrash)
 		{
-			int Random1 = Random.Range(0, Spot.Count);
-			int Location = Spot[Random1];
-			Spot.RemoveAt(Random1);
+			int SpotIndex = Random.Range(0, Spot.Count);
+			int Location = Spot[SpotIndex];
+			Spot.RemoveAt(SpotIndex);
 			trash.transform.position = Locations[Location].transform.position;
 			if(trash.GetComponent<Game06_Trash>().TrashType == 1 || trash.GetComponent<Game06_Trash>().TrashType == 2 || trash.GetComponent<Game06_Trash>().TrashType == 3 )
 			{

@@ -10,8 +10,8 @@ public class Game06_Trashcan : MonoBehaviour
 		check.GetComponent<Game06_Trash>().TrashcanPositionA = new Vector3(transform.position.x, transform.position.y + 0.825f, 0);
 	}
 
-	void OnTriggerExit2D(Collider2D check2)
+	void OnTriggerExit2D(Collider2D check)
 	{
-		check2.GetComponent<Game06_Trash>().WhatTrashcan = 0;
+		check.GetComponent<Game06_Trash>().WhatTrashcan = 0;
 	}
 }
