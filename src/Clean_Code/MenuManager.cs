@@ -148,9 +148,9 @@ public class MenuManager : MonoBehaviour
 	void OnHideHighlightComplete(){
 		decoItemHighlightObject.transform.transform.parent = selectedDecoObject.transform.transform;
 		
-		Vector3 newLocalPos = selectedDecoObject.transform.transform.position;
-		newLocalPos.z += 0.01f; //move this to slightly in front of the deco asset so it draws over skins
-		decoItemHighlightObject.transform.transform.position = newLocalPos;
+		Vector3 highlightPos = selectedDecoObject.transform.transform.position;
+		highlightPos.z += 0.01f; //move this to slightly in front of the deco asset so it draws over skins
+		decoItemHighlightObject.transform.transform.position = highlightPos;
 		
 		Vector3 targetScale = new Vector3(1.125f, 1.125f, 1.125f);
 		

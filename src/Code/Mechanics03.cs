@@ -12,14 +12,14 @@ class AddSpotAction : IAction, IDisposable
     private bool inedible;
 
     // Implementation
-    public AddSpotAction(Vector3 atPosition, float rotZ, Vector3 scaleXYZ, Sprite spr, bool _inedibe)
+    public AddSpotAction(Vector3 atPosition, float rotZ, Vector3 scaleXYZ, Sprite spr, bool _inedible)
     {
         position = atPosition;
         sprite = spr;
         scale = scaleXYZ;
         rotate = rotZ;
 
-        inedible = _inedibe;
+        inedible = _inedible;
     }
 
     public bool isUndoable()
@@ -36,9 +36,9 @@ class AddSpotAction : IAction, IDisposable
         spot.transform.localRotation = Quaternion.Euler(0, 0, rotate);
         spot.AddComponent<SpriteRenderer>().sprite = sprite;
         spot.AddComponent<BoxCollider2D>();   // DecorationSpot drags it; EndDecoration and RestartDecoration switch it
-        DecorationSpot component = spot.AddComponent<DecorationSpot>();
+        DecorationSpot decorationSpot = spot.AddComponent<DecorationSpot>();
         spot.tag = "DecorationItem";
-        component.inedible = inedible;
+        decorationSpot.inedible = inedible;
 
         return true;
     }

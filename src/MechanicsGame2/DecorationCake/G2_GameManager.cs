@@ -63,23 +63,23 @@ public class Game01_GameManager : MonoBehaviour {
 
 
         // wybór miejsc:
-        List<GameObject> placesNames = new List<GameObject>();
-        placesNames.Add(Place01);
-        placesNames.Add(Place02);
-        placesNames.Add(Place03);
-        placesNames.Add(Place04);
-        placesNames.Add(Place05);
-        placesNames.Add(Place06);
-        placesNames.Add(Place07);
-        placesNames.Add(Place08);
-        placesNames.Add(Place09);
-        placesNames.Add(Place10);
-        placesNames.Add(Place11);
-        placesNames.Add(Place12);
-        placesNames.Add(Place13);
-        placesNames.Add(Place14);
-        placesNames.Add(Place15);
-        placesNames.Add(Place16);
+        List<GameObject> places = new List<GameObject>();
+        places.Add(Place01);
+        places.Add(Place02);
+        places.Add(Place03);
+        places.Add(Place04);
+        places.Add(Place05);
+        places.Add(Place06);
+        places.Add(Place07);
+        places.Add(Place08);
+        places.Add(Place09);
+        places.Add(Place10);
+        places.Add(Place11);
+        places.Add(Place12);
+        places.Add(Place13);
+        places.Add(Place14);
+        places.Add(Place15);
+        places.Add(Place16);
 
         List<int> placesList = new List<int>();
 
@@ -88,36 +88,36 @@ public class Game01_GameManager : MonoBehaviour {
 
 
         // wybor obrazkow:
-        List<Sprite> namesList = new List<Sprite>();
+        List<Sprite> spritesList = new List<Sprite>();
 
-        namesList.Add(Object01);
-        namesList.Add(Object02);
-        namesList.Add(Object03);
-        namesList.Add(Object04);
-        namesList.Add(Object05);
-        namesList.Add(Object06);
-        namesList.Add(Object07);
-        namesList.Add(Object08);
-        namesList.Add(Object09);
-        namesList.Add(Object10);
-        namesList.Add(Object11);
-        namesList.Add(Object12);
-        namesList.Add(Object13);
-        namesList.Add(Object14);
-        namesList.Add(Object15);
-        namesList.Add(Object16);
-        namesList.Add(Object17);
-        namesList.Add(Object18);
-        namesList.Add(Object19);
-        namesList.Add(Object20);
+        spritesList.Add(Object01);
+        spritesList.Add(Object02);
+        spritesList.Add(Object03);
+        spritesList.Add(Object04);
+        spritesList.Add(Object05);
+        spritesList.Add(Object06);
+        spritesList.Add(Object07);
+        spritesList.Add(Object08);
+        spritesList.Add(Object09);
+        spritesList.Add(Object10);
+        spritesList.Add(Object11);
+        spritesList.Add(Object12);
+        spritesList.Add(Object13);
+        spritesList.Add(Object14);
+        spritesList.Add(Object15);
+        spritesList.Add(Object16);
+        spritesList.Add(Object17);
+        spritesList.Add(Object18);
+        spritesList.Add(Object19);
+        spritesList.Add(Object20);
 
         // wymieszac liste, żeby na początku kolejność sprajtów w liście była 'przestawiona':
-        for (int j = 0; j < namesList.Count; j++)
+        for (int j = 0; j < spritesList.Count; j++)
         {
-            Sprite temp = namesList[j];
-            int randomIndex = Random.Range(j, namesList.Count);
-            namesList[j] = namesList[randomIndex];
-            namesList[randomIndex] = temp;
+            Sprite temp = spritesList[j];
+            int randomIndex = Random.Range(j, spritesList.Count);
+            spritesList[j] = spritesList[randomIndex];
+            spritesList[randomIndex] = temp;
         }
 
 
@@ -136,7 +136,7 @@ public class Game01_GameManager : MonoBehaviour {
             int imagesIndex = imagesNumList[chosen];
             imagesNumList.RemoveAt(chosen);
 
-            obj.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = namesList[imagesIndex];            
+            obj.transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite = spritesList[imagesIndex];            
         }
 
 
@@ -148,8 +148,8 @@ public class Game01_GameManager : MonoBehaviour {
             int positionIndex = placesList[chosenPositionIndex];
             placesList.RemoveAt(chosenPositionIndex);
             
-            obj.transform.position = placesNames[positionIndex].transform.position;
-            obj.transform.rotation = placesNames[positionIndex].transform.rotation;
+            obj.transform.position = places[positionIndex].transform.position;
+            obj.transform.rotation = places[positionIndex].transform.rotation;
         }
 
         // zlicznie ilosci obiektow
@@ -169,8 +169,8 @@ public class Game01_GameManager : MonoBehaviour {
     {
         if (!finishDone)
         {
-            Object temp1 = Resources.Load("RewardTest");
-            rewardPrefab = Instantiate(temp1) as GameObject;
+            Object rewardPrefabRes = Resources.Load("RewardTest");
+            rewardPrefab = Instantiate(rewardPrefabRes) as GameObject;
             RewardText_Script.playFinishSound(SoundIDs.minigame1_bravo);    // 'bravo'
 
 
@@ -254,13 +254,13 @@ public class Game01_GameManager : MonoBehaviour {
 	public void RandomObject()
 	{
 		AllObjects2 = GameObject.FindGameObjectsWithTag("Grandma");
-		List <GameObject> AllObjects3 = new List <GameObject>();
+		List <GameObject> remainingObjects = new List <GameObject>();
 		foreach(GameObject obj in AllObjects2)
 		{
-			AllObjects3.Add(obj);
+			remainingObjects.Add(obj);
 		}
-		int r = Random.Range(0, AllObjects3.Count);
-        ChosenSprite = AllObjects3[r].transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite;
+		int r = Random.Range(0, remainingObjects.Count);
+        ChosenSprite = remainingObjects[r].transform.FindChild("Sprite").GetComponent<SpriteRenderer>().sprite;
 		transform.FindChild("TestSprite").GetComponent<SpriteRenderer>().sprite = ChosenSprite;
 
         // wyswietlenie hinta rozpocznie tez odtwarzanie dzwieku w hincie:
@@ -351,7 +351,7 @@ public class Game01_GameManager : MonoBehaviour {
         }
 
         // check last 10 events
-        if (timesList.Count >= 10 && t - (float)timesList[0] < 10.0f)
+        if (timesList.Count >= 10 && t - timesList[0] < 10.0f)
         {
             Debug.Log("BadClick - BLOCK");
             blockClicks();

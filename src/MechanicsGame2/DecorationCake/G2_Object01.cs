@@ -68,9 +68,9 @@ public class Game01_Object : MonoBehaviour
             // cz¹stki i dŸwiêki efektów:
 
             // prefab particle'a
-            Object temp1 = Resources.Load("SpriteParticles");
-            GameObject partPrefab = Instantiate(temp1) as GameObject;
-            partPrefab.transform.position = transform.position;
+            Object particlesRes = Resources.Load("SpriteParticles");
+            GameObject particles = Instantiate(particlesRes) as GameObject;
+            particles.transform.position = transform.position;
 
             if (foundSound2 != null)
             {

@@ -45,12 +45,12 @@ public class CakeHandler : MonoBehaviour {
 		}
 		currentStrokeDepth = 0f;
 
-		var x = GameObject.FindGameObjectsWithTag("CakeMask");
-		foreach(var _x in x)
+		var cakeMasks = GameObject.FindGameObjectsWithTag("CakeMask");
+		foreach(var cakeMask in cakeMasks)
 		{
-			if(transform == _x.transform.parent)
+			if(transform == cakeMask.transform.parent)
 			{
-				mask = _x;
+				mask = cakeMask;
 				mask.SetActive(false);
 			}
 		}
@@ -78,8 +78,8 @@ public class CakeHandler : MonoBehaviour {
             Texture2D drawTex = sr.sprite.texture;
 
             Rect cakeRect = new Rect(sr.bounds.min.x, sr.bounds.min.y, sr.bounds.size.x, sr.bounds.size.y);
-            Vector3 xx = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 dragPoint = xx - sr.bounds.min;
+            Vector3 mouseWorldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 dragPoint = mouseWorldPos - sr.bounds.min;
 
             dragPoint.x = (dragPoint.x / sr.bounds.size.x) * drawTex.width;
             dragPoint.y = (dragPoint.y / sr.bounds.size.y) * drawTex.height;
@@ -110,8 +110,8 @@ public class CakeHandler : MonoBehaviour {
             Texture2D drawTex = sr.sprite.texture;
 
             Rect cakeRect = new Rect(sr.bounds.min.x, sr.bounds.min.y, sr.bounds.size.x, sr.bounds.size.y);
-            Vector3 xx = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 dragPoint = xx - sr.bounds.min;
+            Vector3 mouseWorldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 dragPoint = mouseWorldPos - sr.bounds.min;
 
             dragEnd.x = (dragPoint.x / sr.bounds.size.x) * drawTex.width;
             dragEnd.y = (dragPoint.y / sr.bounds.size.y) * drawTex.height;

@@ -191,8 +191,8 @@ public class Form : MonoBehaviour {
 		{
 			CakeOnTable = true;
 			AllObjects = GameObject.FindGameObjectsWithTag("CakeHideThis");
-			foreach(GameObject objNameGO in AllObjects) {
-				objNameGO.gameObject.SetActive(false);
+			foreach(GameObject objectToHide in AllObjects) {
+				objectToHide.gameObject.SetActive(false);
 			}
 			switch (Manager.GetComponent<CakeManager>().Form) 
 			{
