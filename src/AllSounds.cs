@@ -570,8 +570,7 @@ public class AllSounds : MonoBehaviour
 		PlaySound(grandma_tea, QueDel);
 	}
 	public void sound_grandma_melody(float QueDel) {
-		var ms = UnityEngine.Random.Range(0.0f,2.9999f);
-		int m = (int)ms;
+		int m = (int)UnityEngine.Random.Range(0.0f,2.9999f);
 		if (m == 0) {
 			PlaySound(grandma_melody_01, QueDel);
 		}

@@ -22,32 +22,32 @@ public class Scene04_Butterflies : MonoBehaviour
         Object1.transform.position = ActualLocation1;
         Object2.transform.position = ActualLocation2;
 
-        int Cat;
+        int choice;
 
-        Cat = (int)Random.Range(0, 2.9999f);
-        if (Cat == 0)
+        choice = (int)Random.Range(0, 2.9999f);
+        if (choice == 0)
         {
             Object1.animation.Play("Away1");
         }
-        else if (Cat == 1)
+        else if (choice == 1)
         {
             Object1.animation.Play("Away2");
         }
-        else if (Cat == 2)
+        else if (choice == 2)
         {
             Object1.animation.Play("Away3");
         }
 
-        Cat = (int)Random.Range(0, 2.9999f);
-        if (Cat == 0)
+        choice = (int)Random.Range(0, 2.9999f);
+        if (choice == 0)
         {
             Object2.animation.Play("Away1");
         }
-        else if (Cat == 1)
+        else if (choice == 1)
         {
             Object2.animation.Play("Away2");
         }
-        else if (Cat == 2)
+        else if (choice == 2)
         {
             Object2.animation.Play("Away3");
         }
@@ -67,17 +67,17 @@ public class Scene04_Butterflies : MonoBehaviour
 
         if (Object1.animation.isPlaying == false)
         {
-            int Cat;
-            Cat = (int)Random.Range(0, 2.9999f);
-            if (Cat == 0)
+            int choice;
+            choice = (int)Random.Range(0, 2.9999f);
+            if (choice == 0)
             {
                 Object1.animation.Play("Idle1");
             }
-            else if (Cat == 1)
+            else if (choice == 1)
             {
                 Object1.animation.Play("Idle2");
             }
-            else if (Cat == 2)
+            else if (choice == 2)
             {
                 Object1.animation.Play("Idle3");
             }
@@ -85,17 +85,17 @@ public class Scene04_Butterflies : MonoBehaviour
 
         if (Object2.animation.isPlaying == false)
         {
-            int Cat;
-            Cat = (int)Random.Range(0, 2.9999f);
-            if (Cat == 0)
+            int choice;
+            choice = (int)Random.Range(0, 2.9999f);
+            if (choice == 0)
             {
                 Object2.animation.Play("Idle1");
             }
-            else if (Cat == 1)
+            else if (choice == 1)
             {
                 Object2.animation.Play("Idle2");
             }
-            else if (Cat == 2)
+            else if (choice == 2)
             {
                 Object2.animation.Play("Idle3");
             }
@@ -106,31 +106,31 @@ public class Scene04_Butterflies : MonoBehaviour
             Object1.transform.position = StartLocation1;
             Object2.transform.position = StartLocation2;
 
-            int Cat;
-            Cat = (int)Random.Range(0, 2.9999f);
-            if (Cat == 0)
+            int choice;
+            choice = (int)Random.Range(0, 2.9999f);
+            if (choice == 0)
             {
                 Object1.animation.Play("Back1");
             }
-            else if (Cat == 1)
+            else if (choice == 1)
             {
                 Object1.animation.Play("Back2");
             }
-            else if (Cat == 2)
+            else if (choice == 2)
             {
                 Object1.animation.Play("Back3");
             }
 
-            Cat = (int)Random.Range(0, 2.9999f);
-            if (Cat == 0)
+            choice = (int)Random.Range(0, 2.9999f);
+            if (choice == 0)
             {
                 Object2.animation.Play("Back1");
             }
-            else if (Cat == 1)
+            else if (choice == 1)
             {
                 Object2.animation.Play("Back2");
             }
-            else if (Cat == 2)
+            else if (choice == 2)
             {
                 Object2.animation.Play("Back3");
             }

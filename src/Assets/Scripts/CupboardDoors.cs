@@ -4,8 +4,7 @@ public class CupboardDoors : MonoBehaviour {
 	
 	void Start () 
     {
-        GameObject cupboard = GameObject.Find("Cupboard");
-        Cupboard = cupboard.GetComponent<Cupboard>();
+        Cupboard = GameObject.Find("Cupboard").GetComponent<Cupboard>();
 	}
 	
 	void Update () 

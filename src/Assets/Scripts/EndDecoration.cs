@@ -114,12 +114,12 @@ public class EndDecoration : MonoBehaviour
 
 
         
-        Vector3 sizeOne = new Vector3(cameraScale, cameraScale, cameraScale);
-        HOTween.To(homeButton.transform, 0.5f, "localScale" , sizeOne);
-        HOTween.To(restartButton.transform, 0.5f, "localScale" , sizeOne);
-        HOTween.To(contentsButton.transform, 0.5f, "localScale" , sizeOne);
-        HOTween.To(photoButton.transform, 0.5f, "localScale" , sizeOne); photoButton.collider2D.enabled = true;
-        HOTween.To(restartDecButton.transform, 0.5f, "localScale" , sizeOne);
+        Vector3 targetScale = new Vector3(cameraScale, cameraScale, cameraScale);
+        HOTween.To(homeButton.transform, 0.5f, "localScale" , targetScale);
+        HOTween.To(restartButton.transform, 0.5f, "localScale" , targetScale);
+        HOTween.To(contentsButton.transform, 0.5f, "localScale" , targetScale);
+        HOTween.To(photoButton.transform, 0.5f, "localScale" , targetScale); photoButton.collider2D.enabled = true;
+        HOTween.To(restartDecButton.transform, 0.5f, "localScale" , targetScale);
 
         GameObject[] all = GameObject.FindGameObjectsWithTag("DecorationItem");
         foreach(GameObject go in all)
@@ -135,21 +135,21 @@ public class EndDecoration : MonoBehaviour
         GameObject contentsPanel = GameObject.Find("ContentsPanel");
         GameObject opSummonPanel = GameObject.Find("OptionPanelSummonPoint");
         GameObject cpSummonPoint = GameObject.Find("ContentsPanelSummonPos");
-        sizeOne = contentsPanel.transform.localScale*cameraScale;
+        targetScale = contentsPanel.transform.localScale*cameraScale;
         Vector3 temp = cpSummonPoint.transform.position;
         cpSummonPoint.transform.localScale = contentsPanel.transform.localScale;
         cpSummonPoint.transform.position = opSummonPanel.transform.position;
-        contentsPanel.transform.localScale = sizeOne;
+        contentsPanel.transform.localScale = targetScale;
         opSummonPanel.transform.position = temp;
 		//change contents instruction panel too
 		GameObject instructionPanel = GameObject.Find("InstructionPanel");
 		GameObject ipSummon = GameObject.Find("InstructionPanelPos");
-		Vector3 tempVector = instructionPanel.transform.localScale;
-		Vector3 tempVector2 = instructionPanel.transform.position;
+		Vector3 ipScale = instructionPanel.transform.localScale;
+		Vector3 ipPosition = instructionPanel.transform.position;
 		instructionPanel.transform.position = ipSummon.transform.position;
 		instructionPanel.transform.localScale *= cameraScale;
-		ipSummon.transform.position = tempVector2;
-		ipSummon.transform.localScale = tempVector;
+		ipSummon.transform.position = ipPosition;
+		ipSummon.transform.localScale = ipScale;
 		instructionPanel.GetComponent<InstructionPanel>().spawnPoint = 
 			instructionPanel.GetComponent<InstructionPanel>().panel.transform.position;
 		//and change instruction button position too
@@ -163,7 +163,7 @@ public class EndDecoration : MonoBehaviour
         temp = pwSumPos.transform.position;
         pwSumPos.transform.localScale = payWall.transform.localScale;
         pwSumPos.transform.position = pwSummon.transform.position;
-        payWall.transform.localScale = sizeOne;
+        payWall.transform.localScale = targetScale;
         pwSummon.transform.position = temp;
     }
 
@@ -197,8 +197,6 @@ public class EndDecoration : MonoBehaviour
         {
             cb.collider2D.enabled = true;
         }
-
-        CakeByte [] all = ch.GetComponentsInChildren<CakeByte>();
 
         //dismiss menu manager
         MenuManager mm = GameObject.Find("MenuManager").GetComponent<MenuManager>();

@@ -35,9 +35,9 @@ public class GameGizmo : MonoBehaviour {
         srUpArrow.sprite    = this.upArrow;
         srDownArrow.sprite  = this.downArrow;
 
-        SceneUIHandling suhCross    =   goCross.AddComponent<SceneUIHandling>();
-        SceneUIHandling suhUp       =   goUpArrow.AddComponent<SceneUIHandling>();
-        SceneUIHandling suhDown     =   goDownArrow.AddComponent<SceneUIHandling>();
+        goCross.AddComponent<SceneUIHandling>();
+        goUpArrow.AddComponent<SceneUIHandling>();
+        goDownArrow.AddComponent<SceneUIHandling>();
 
         //transform.parent
         goCross.transform.parent     = goMaster.transform;

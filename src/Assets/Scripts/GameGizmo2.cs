@@ -35,9 +35,6 @@ public class GameGizmo2 : MonoBehaviour {
             temp.z = this.transform.position.z;
             this.transform.position = temp;
 
-            //take bounds and size
-            SpriteRenderer sr = value.GetComponent<SpriteRenderer>();
-
             //remember selectedObject
             if(selectedObject != null)
             {

@@ -89,15 +89,15 @@ public class Scene07 : MonoBehaviour
 		if(Countdown <= 0)
 		{
 			
-			int Random01 = (int)Random.Range(0f,7.9999f);
+			int RandomSound = (int)Random.Range(0f,7.9999f);
 			
-			if(Random01 == 0){ SoundManager.GetComponent<AllSounds>().Red_Wave(); }
-			if(Random01 == 1){ SoundManager.GetComponent<AllSounds>().Red_Ribbon07(); }	
-			if(Random01 == 3){ SoundManager.GetComponent<AllSounds>().Mom_Apron(); }
-			if(Random01 == 4){ SoundManager.GetComponent<AllSounds>().For_Look(); }
-			if(Random01 == 5){ SoundManager.GetComponent<AllSounds>().Grand_Chair(); }	
-			if(Random01 == 6){ SoundManager.GetComponent<AllSounds>().Cat_Lick(); }
-			if(Random01 == 7){ SoundManager.GetComponent<AllSounds>().For_Move(); }	
+			if(RandomSound == 0){ SoundManager.GetComponent<AllSounds>().Red_Wave(); }
+			if(RandomSound == 1){ SoundManager.GetComponent<AllSounds>().Red_Ribbon07(); }	
+			if(RandomSound == 3){ SoundManager.GetComponent<AllSounds>().Mom_Apron(); }
+			if(RandomSound == 4){ SoundManager.GetComponent<AllSounds>().For_Look(); }
+			if(RandomSound == 5){ SoundManager.GetComponent<AllSounds>().Grand_Chair(); }	
+			if(RandomSound == 6){ SoundManager.GetComponent<AllSounds>().Cat_Lick(); }
+			if(RandomSound == 7){ SoundManager.GetComponent<AllSounds>().For_Move(); }	
 			
 			Countdown = Random.Range(2f, 4f);
 		}			

@@ -98,9 +98,7 @@ public class InstructionPanel : MonoBehaviour
 		// load the resource string based on the string ID
 		if (textMesh != null)
 		{
-			string loadedString = Singleton<Toolbox>.Instance.GetResourceString(instruction.stringID);
-
-			textMesh.text = loadedString;
+			textMesh.text = Singleton<Toolbox>.Instance.GetResourceString(instruction.stringID);
 		}
 	}
 	
