@@ -52,7 +52,7 @@ public static class Host
 			case "drag": Drag(w[0], w.Skip(1).ToArray()); break;
 			case "hold": Hold(w[0], Seconds(w[1])); break;
 			case "wait": Player.Run(Seconds(w[0])); break;
-			case "send": Find(w[0]).SendMessage(w[1], w.Count > 2 ? (object)w[2] : null); Player.Frame(); break;
+			case "send": Find(w[0]).SendMessage(w[1], w.Count > 2 ? w[2] : null); Player.Frame(); break;
 			case "gui": Player.ClickGui(string.Join(" ", w)); Player.Frame(); break;
 			case "show": Console.WriteLine(Show(Find(w[0]))); break;
 			default: throw new ArgumentException("unknown step " + step);
@@ -105,7 +105,7 @@ public static class Host
 			return new Vector2(x, y);
 		GameObject go = Find(target);
 		Collider2D c = go.GetComponents<Collider2D>().FirstOrDefault(k => k.enabled);
-		return c != null ? (Vector2)c.bounds.center : (Vector2)go.transform.position;
+		return c != null ? c.bounds.center : go.transform.position;
 	}
 
 	public static string Show(GameObject go)

@@ -1,9 +1,9 @@
 // Story pages 04-07: the objects each page's scripts look up, their clips (only the lengths, wrap modes and events
-// the scripts' flow relies on) and the page's narrated text clip. Page47 holds the parts every page has.
+// the scripts' flow relies on) and the page's narrated text clip. Pages47 holds the parts every page has.
 using System;
 using UnityEngine;
 
-public static class Page47
+public static class Pages47
 {
 	/// The camera, the sounds and the navigation buttons (previous page, restart); Manager adds the parchment.
 	public static void Common()
@@ -43,7 +43,7 @@ public static partial class Scenes
 	static void Page04()
 	{
 		const string text = "The wolf ran to Grandma's house.\nHe knocked on the door, went in\nand closed the window behind him.";
-		Page47.Common();
+		Pages47.Common();
 		Type click = typeof(Scene04_Clicked);
 		GameObject wolf = Make.Part("WOLF", 3.2f, -1f, 0f, 1.5f, 2.5f, true, "Walk:2.5 Knock:1.5 Enter:2 Close:3.5 Idle:2", click);
 		GameObject glow = Make.Part("WolfGlow", 3.2f, -1f, 0.1f, 0f, 0f, false, "", parent: wolf);
@@ -59,7 +59,7 @@ public static partial class Scenes
 		Make.Add<Scene04_Butterflies>(bs, s => { s.Object1 = b1; s.Object2 = b2; s.ActualLocationObject1 = Make.Obj("Butterfly1Pos", -0.5f, 2.8f, 0f, b1); s.ActualLocationObject2 = Make.Obj("Butterfly2Pos", 0f, 3f, 0f, b2); });
 		GameObject rabbit = Make.Part("RabbitC", -4.2f, -2.4f, 0f, 1f, 1f, true, "Idle:2 Random:2 Jump1:3 Jump2:2 Jump3:2");
 		Make.Add<Scene04_RabbitC>(rabbit, s => s.Object = rabbit);
-		Page47.Manager<Scene04>(AnimIDs.scene04_text, text, 24f, s => { s.textAnimID = AnimIDs.scene04_text; s.WolfGlow = glow; s.fadeTexture = Page.Black; },
+		Pages47.Manager<Scene04>(AnimIDs.scene04_text, text, 24f, s => { s.textAnimID = AnimIDs.scene04_text; s.WolfGlow = glow; s.fadeTexture = Page.Black; },
 			4f, "Story01_Knock", 9f, "Story02_Enter", 14f, "Story03_Close", 21f, "Story_End", 23f, "Story_Next_Scene");
 	}
 
@@ -67,7 +67,7 @@ public static partial class Scenes
 	static void Page05()
 	{
 		const string text = "Little Red Riding Hood came in.\nWhat big eyes you have, Grandma!\nWhat big ears you have!\nWhat big teeth you have!";
-		Page47.Common();
+		Pages47.Common();
 		Type click = typeof(Scene05_Clicked);
 		GameObject doors = Make.Part("DOORS", 0.5f, 0.5f, 0f, 1.5f, 3f, true, "", click);
 		Make.Part("DoorClosed", 0.5f, 0.5f, 1f, 0f, 0f, false, "");
@@ -88,7 +88,7 @@ public static partial class Scenes
 		mouse.GetComponent<BoxCollider2D>().isTrigger = true;
 		Make.Part("gift1", -4.2f, -2.4f, -0.3f, 0f, 0f, false, "");
 		Make.Add<Scene05_Mouse>(mouse, s => s.Object2 = mouse);
-		Page47.Rabbit(false);
+		Pages47.Rabbit(false);
 		GameObject cheese = Make.Part("CheeseInt", 4.2f, -2.9f, -0.8f, 0.5f, 0.5f, true, "");
 		Make.Add<Rigidbody2D>(cheese, r => r.isKinematic = true);
 		Make.Add<Scene05_Cheese>(cheese, s => s.Object2 = mouse);
@@ -96,7 +96,7 @@ public static partial class Scenes
 		GameObject addon = Make.Part("SceneManagerAddon", 0f, 0f, 1f, 0f, 0f, false, "");
 		addon.animation.AddClip(Make.Clip("Scene05_Asset", 6f, WrapMode.Once, 0.5f, "WolfBigRoar", 1.2f, "RoarScene", 3.5f, "ParchmentOff", 4f, "FadeIn", 5.5f, "NextScene"), "Scene05_Asset");
 		Make.Add<Scene05_Addon>(addon);
-		Page47.Manager<Scene05>(AnimIDs.scene05_text, text, 24f, s => { s.textAnimID = AnimIDs.scene05_text; s.doors = doors; s.fadeTexture = Page.Black; },
+		Pages47.Manager<Scene05>(AnimIDs.scene05_text, text, 24f, s => { s.textAnimID = AnimIDs.scene05_text; s.doors = doors; s.fadeTexture = Page.Black; },
 			2f, "Story00A_Start", 6f, "Story00B_FirstCurious", 9f, "Story01_FirstRoar", 12f, "Story02_SecondCurious", 15f, "Story03_SecondRoar", 18f, "Story04_ThirdCurious", 22f, "Story05_RoarBig");
 	}
 
@@ -104,7 +104,7 @@ public static partial class Scenes
 	static void Page06()
 	{
 		const string text = "A hunter passing by heard the wolf.\nHe came in, angry and brave,\nand the wolf ran far away.";
-		Page47.Common();
+		Pages47.Common();
 		Type click = typeof(Scene06_Clicked);
 		Make.Part("HUNTER", -4f, -0.5f, 0.5f, 0f, 0f, false, "Walk1:2.5 Curious:1.5 Walk2:2.5C Walk3:2.5 Angry:3C Idle1:2 Idle2:2 Pipe1:2 Pipe2:2");
 		Make.Part("HUNTER2", 1f, -0.8f, -0.1f, 1.2f, 2.4f, true, "", click);
@@ -123,12 +123,12 @@ public static partial class Scenes
 		Make.Part("MOM", -2.2f, 0.6f, 0f, 1f, 2f, true, "Idle:2 IdleScared:2 Scared:2 Wave:2", click);
 		Make.Part("CuckooMAIN", 0f, 2.5f, 1f, 0f, 0f, false, "Scene06_Cuckoo:2");
 		Make.Part("Light", 0f, 3f, 1f, 0f, 0f, false, "Scene06_Light:1");
-		Page47.Plain("DoorClosed", "DoorOpen", "Shadow", "Dark2", "Lamp2", "BasketFix", "gift", "gift1", "cheese");
+		Pages47.Plain("DoorClosed", "DoorOpen", "Shadow", "Dark2", "Lamp2", "BasketFix", "gift", "gift1", "cheese");
 		Make.Part("fade_panel", 0f, 0f, -5f, 0f, 0f, false, "").GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
-		Page47.Rabbit(true);
+		Pages47.Rabbit(true);
 		GameObject mouse = Make.Part("MouseMAIN", -4.2f, -2.6f, -0.2f, 0.8f, 0.8f, true, "Idle3:2 Wave:3.5 Scared:2.5");
 		Make.Add<Scene06_Mouse>(mouse, s => s.Object2 = mouse);
-		Page47.Manager<Scene06>(AnimIDs.scene06_text, text, 30f, s => { s.textAnimID = AnimIDs.scene06_text; s.iWindow = window; },
+		Pages47.Manager<Scene06>(AnimIDs.scene06_text, text, 30f, s => { s.textAnimID = AnimIDs.scene06_text; s.iWindow = window; },
 			3f, "Story00_A", 9f, "Story01_A", 17f, "Story03_A", 21.5f, "Story04_A", 23f, "Story05_A", 26f, "Story06_A_A", 28f, "Story_Next_Scene");
 	}
 
@@ -136,7 +136,7 @@ public static partial class Scenes
 	static void Page07()
 	{
 		const string text = "Grandma, Mother, the hunter and\nLittle Red Riding Hood had tea\nand cake, and were happy.";
-		Page47.Common();
+		Pages47.Common();
 		Type click = typeof(Scene07_Clicked);
 		Make.Part("RED", -1f, -1f, 0f, 1f, 2f, true, "Idle:2 Jump:1.5 Clap:2 Fondle:3 Ribbon:2", click);
 		Make.Part("CAT", -1.9f, -2.3f, 0f, 1f, 0.8f, true, "Idle:2 MeowNormal:1.5 Jump:1.5 Lick:1", click);
@@ -147,6 +147,6 @@ public static partial class Scenes
 		Make.Part("CAKE", 1f, -1.2f, -0.1f, 1f, 0.6f, true, "", click);
 		GameObject mouse = Make.Part("MouseMAIN", 4.3f, -2.6f, -0.2f, 0.8f, 0.8f, true, "What:2 Eat:4");
 		Make.Add<Scene07_Mouse>(mouse, s => s.Object2 = mouse);
-		Page47.Manager<Scene07>(AnimIDs.scene07_text, text, 18f, s => s.textAnimID = AnimIDs.scene07_text, 5f, "Story01A", 12f, "Story02A");
+		Pages47.Manager<Scene07>(AnimIDs.scene07_text, text, 18f, s => s.textAnimID = AnimIDs.scene07_text, 5f, "Story01A", 12f, "Story02A");
 	}
 }

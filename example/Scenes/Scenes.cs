@@ -21,6 +21,6 @@ public static partial class Scenes
 	public static IEnumerable<string> Names { get { return Builders.Select(m => m.GetCustomAttribute<SceneAttribute>().Name).OrderBy(n => n); } }
 	public static void RegisterAll()
 	{
-		foreach (MethodInfo m in Builders) { MethodInfo b = m; Player.RegisterScene(b.GetCustomAttribute<SceneAttribute>().Name, () => b.Invoke(null, null)); }
+		foreach (MethodInfo m in Builders) Player.RegisterScene(m.GetCustomAttribute<SceneAttribute>().Name, () => m.Invoke(null, null));
 	}
 }

@@ -17,7 +17,7 @@ namespace Holoville.HOTween.Core
 	}
 
 	// Advances every tween once a frame.
-	class HOTweenComponent : MonoBehaviour
+	class HOTweenDriver : MonoBehaviour
 	{
 		void Update()
 		{
@@ -61,7 +61,7 @@ namespace Holoville.HOTween
 		{
 			if (driver != null) return;
 			driver = new GameObject("HOTween");
-			driver.AddComponent<HOTweenComponent>();
+			driver.AddComponent<HOTweenDriver>();
 			Object.DontDestroyOnLoad(driver);
 		}
 
@@ -141,7 +141,7 @@ namespace Holoville.HOTween
 	public class Tweener
 	{
 		readonly object target;
-		readonly TweenParms p;
+		readonly TweenParms parms;
 		float duration, elapsed; // duration of one loop; elapsed over all loops
 		bool started, paused, reversed;
 		readonly MemberInfo[] members;
@@ -153,11 +153,11 @@ namespace Holoville.HOTween
 		{
 			this.target = target;
 			this.duration = duration;
-			p = parms;
+			this.parms = parms;
 			// Like HOTween, a property the target does not have is left out with a warning.
 			Type type = target.GetType();
-			p.props.RemoveAll(kv => type.GetProperty(kv.Key) == null && type.GetField(kv.Key) == null && Warn(type, kv.Key));
-			members = p.props.ConvertAll(kv => (MemberInfo)type.GetProperty(kv.Key) ?? type.GetField(kv.Key)).ToArray();
+			parms.props.RemoveAll(kv => type.GetProperty(kv.Key) == null && type.GetField(kv.Key) == null && Warn(type, kv.Key));
+			members = parms.props.ConvertAll(kv => (MemberInfo)type.GetProperty(kv.Key) ?? type.GetField(kv.Key)).ToArray();
 			starts = new object[members.Length];
 		}
 
@@ -167,7 +167,7 @@ namespace Holoville.HOTween
 
 		public void PlayBackwards() { reversed = true; paused = false; }
 
-		float FullDuration => p.loops < 0 ? float.PositiveInfinity : duration * p.loops;
+		float FullDuration => parms.loops < 0 ? float.PositiveInfinity : duration * parms.loops;
 
 		// Returns true once the tween is over (completed, rewound or its target destroyed).
 		internal bool Advance(float dt)
@@ -179,23 +179,23 @@ namespace Holoville.HOTween
 			elapsed = Mathf.Clamp(elapsed + (reversed ? -dt : dt), 0f, FullDuration);
 			int after = Loop(elapsed);
 			Apply();
-			if (before != after) p.onStepComplete?.Invoke();
+			if (before != after) parms.onStepComplete?.Invoke();
 			if (!reversed && elapsed >= FullDuration)
 			{
 				isComplete = true;
-				p.onComplete?.Invoke();
+				parms.onComplete?.Invoke();
 				return true;
 			}
 			if (reversed && elapsed <= 0f)
 			{
-				p.onRewinded?.Invoke();
+				parms.onRewinded?.Invoke();
 				return true;
 			}
 			return false;
 		}
 
 		// Completed loops at a time.
-		int Loop(float t) => duration <= 0f ? (t > 0 ? p.loops : 0) : (int)Math.Floor(t / duration);
+		int Loop(float t) => duration <= 0f ? (t > 0 ? parms.loops : 0) : (int)Math.Floor(t / duration);
 
 		void Begin()
 		{
@@ -203,13 +203,13 @@ namespace Holoville.HOTween
 			for (int i = 0; i < members.Length; i++)
 			{
 				starts[i] = Get(members[i]);
-				object end = p.props[i].Value;
+				object end = parms.props[i].Value;
 				if (end is ABSTweenPlugin plug) plug.Begin(starts[i]);
-				else if (end is IConvertible && starts[i] is IConvertible) p.props[i] = new KeyValuePair<string, object>(p.props[i].Key, Convert.ChangeType(end, starts[i].GetType()));
+				else if (end is IConvertible && starts[i] is IConvertible) parms.props[i] = new KeyValuePair<string, object>(parms.props[i].Key, Convert.ChangeType(end, starts[i].GetType()));
 			}
-			if (p.speedBased && members.Length > 0)
+			if (parms.speedBased && members.Length > 0)
 			{
-				object end = p.props[0].Value;
+				object end = parms.props[0].Value;
 				float length = end is ABSTweenPlugin plug ? plug.Length : end is Vector3 v ? (v - (Vector3)starts[0]).magnitude : duration;
 				duration = duration > 0f ? length / duration : 0f;
 			}
@@ -221,13 +221,13 @@ namespace Holoville.HOTween
 			if (duration <= 0f) t = elapsed > 0 ? 1f : 0f;
 			else
 			{
-				int loop = Math.Min(Loop(elapsed), p.loops < 0 ? int.MaxValue : p.loops - 1);
+				int loop = Math.Min(Loop(elapsed), parms.loops < 0 ? int.MaxValue : parms.loops - 1);
 				t = (elapsed - loop * duration) / duration;
-				if (p.loopType == LoopType.Yoyo && loop % 2 == 1) t = 1f - t;
+				if (parms.loopType == LoopType.Yoyo && loop % 2 == 1) t = 1f - t;
 			}
-			float e = HOTween.Ease(p.ease, t);
+			float e = HOTween.Ease(parms.ease, t);
 			for (int i = 0; i < members.Length; i++)
-				Set(members[i], Lerp(starts[i], p.props[i].Value, e));
+				Set(members[i], Lerp(starts[i], parms.props[i].Value, e));
 		}
 
 		static object Lerp(object a, object b, float t)

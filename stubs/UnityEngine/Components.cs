@@ -109,7 +109,7 @@ namespace UnityEngine
 			if (p.Any(v => Inside(q, v)) || q.Any(v => Inside(p, v))) return true;
 			for (int i = 0; i < p.Length; i++)
 				for (int j = 0; j < q.Length; j++)
-					if (Cross(p[i], p[(i + 1) % p.Length], q[j], q[(j + 1) % q.Length])) return true;
+					if (SegmentsCross(p[i], p[(i + 1) % p.Length], q[j], q[(j + 1) % q.Length])) return true;
 			return false;
 		}
 
@@ -122,7 +122,7 @@ namespace UnityEngine
 			return inside;
 		}
 		static float Side(Vector2 a, Vector2 b, Vector2 c) { return (b.x - a.x) * (c.y - a.y) - (b.y - a.y) * (c.x - a.x); }
-		static bool Cross(Vector2 a, Vector2 b, Vector2 c, Vector2 d)
+		static bool SegmentsCross(Vector2 a, Vector2 b, Vector2 c, Vector2 d)
 		{
 			return Side(a, b, c) * Side(a, b, d) < 0 && Side(c, d, a) * Side(c, d, b) < 0;
 		}

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public override bool Equals(object o) => o is Vector2 v && x.Equals(v.x) && y.Equals(v.y);
 		public override int GetHashCode() => HashCode.Combine(x, y);
-		public override string ToString() => "(" + F.S(x) + ", " + F.S(y) + ")";
+		public override string ToString() => "(" + Format.OneDecimal(x) + ", " + Format.OneDecimal(y) + ")";
 	}
 
 	public struct Vector3
@@ -67,7 +67,7 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
 		public override int GetHashCode() => HashCode.Combine(x, y, z);
-		public override string ToString() => "(" + F.S(x) + ", " + F.S(y) + ", " + F.S(z) + ")";
+		public override string ToString() => "(" + Format.OneDecimal(x) + ", " + Format.OneDecimal(y) + ", " + Format.OneDecimal(z) + ")";
 	}
 
 	public struct Vector4
@@ -76,7 +76,7 @@ namespace UnityEngine
 		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static implicit operator Vector4(Vector3 v) => new Vector4(v.x, v.y, v.z, 0);
 		public static implicit operator Vector3(Vector4 v) => new Vector3(v.x, v.y, v.z);
-		public override string ToString() => "(" + F.S(x) + ", " + F.S(y) + ", " + F.S(z) + ", " + F.S(w) + ")";
+		public override string ToString() => "(" + Format.OneDecimal(x) + ", " + Format.OneDecimal(y) + ", " + Format.OneDecimal(z) + ", " + Format.OneDecimal(w) + ")";
 	}
 
 	public struct Quaternion
@@ -149,7 +149,7 @@ namespace UnityEngine
 		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 		public override bool Equals(object o) => o is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
 		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-		public override string ToString() => "(" + F.S(x) + ", " + F.S(y) + ", " + F.S(z) + ", " + F.S(w) + ")";
+		public override string ToString() => "(" + Format.OneDecimal(x) + ", " + Format.OneDecimal(y) + ", " + Format.OneDecimal(z) + ", " + Format.OneDecimal(w) + ")";
 	}
 
 	public struct Matrix4x4
@@ -209,9 +209,9 @@ namespace UnityEngine
 			a.m30 * v.x + a.m31 * v.y + a.m32 * v.z + a.m33 * v.w);
 	}
 
-	static class F
+	static class Format
 	{
-		public static string S(float f) => f.ToString("F1", CultureInfo.InvariantCulture);
-		public static string S3(float f) => f.ToString("F3", CultureInfo.InvariantCulture);
+		public static string OneDecimal(float f) => f.ToString("F1", CultureInfo.InvariantCulture);
+		public static string ThreeDecimals(float f) => f.ToString("F3", CultureInfo.InvariantCulture);
 	}
 }

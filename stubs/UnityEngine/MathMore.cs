@@ -17,11 +17,11 @@ namespace UnityEngine
 		public static bool operator ==(Color a, Color b) => a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
 		public static bool operator !=(Color a, Color b) => !(a == b);
 		public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-		public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
-		static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
+		public static implicit operator Color32(Color c) => new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
+		static byte ToByte(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
 		public override bool Equals(object o) => o is Color c && this == c;
 		public override int GetHashCode() => HashCode.Combine(r, g, b, a);
-		public override string ToString() => "RGBA(" + F.S3(r) + ", " + F.S3(g) + ", " + F.S3(b) + ", " + F.S3(a) + ")";
+		public override string ToString() => "RGBA(" + Format.ThreeDecimals(r) + ", " + Format.ThreeDecimals(g) + ", " + Format.ThreeDecimals(b) + ", " + Format.ThreeDecimals(a) + ")";
 	}
 
 	public struct Color32
@@ -82,9 +82,9 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(0);
-		static int s;
+		static int seedValue;
 		// Setting the seed restarts the sequence, so a run can be repeated.
-		public static int seed { get => s; set { s = value; rng = new System.Random(value); } }
+		public static int seed { get => seedValue; set { seedValue = value; rng = new System.Random(value); } }
 		public static float value => (float)(rng.Next() / (double)(int.MaxValue - 1));
 		public static float Range(float min, float max) => min + (max - min) * value;
 		public static int Range(int min, int max) => min == max ? min : min < max ? rng.Next(min, max) : rng.Next(max + 1, min + 1);

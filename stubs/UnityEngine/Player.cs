@@ -271,7 +271,7 @@ namespace UnityEngine
 				if (!top.MoveNext()) { co.stack.Pop(); continue; }
 				object y = top.Current;
 				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-				co.waiting = y is WaitForSeconds ? (object)(Time.time + ((WaitForSeconds)y).seconds) : y;
+				co.waiting = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : y;
 				co.yieldFrame = frame;
 				return;
 			}
@@ -347,7 +347,7 @@ namespace UnityEngine
 		static Vector2 MouseWorld()
 		{
 			Camera cam = Camera.main;
-			return cam != null ? (Vector2)cam.ScreenToWorldPoint(Input.mousePosition) : (Vector2)Input.mousePosition;
+			return cam != null ? cam.ScreenToWorldPoint(Input.mousePosition) : Input.mousePosition;
 		}
 
 		/// The front-most enabled 2D collider under a world point (smallest z, then the later sorting order).
@@ -355,7 +355,7 @@ namespace UnityEngine
 		{
 			return Live<Collider2D>().Where(c => c.enabled && c.OverlapPoint(world))
 				.OrderBy(c => c.transform.position.z)
-				.ThenByDescending(c => c.renderer is SpriteRenderer ? ((SpriteRenderer)c.renderer).sortingOrder : 0)
+				.ThenByDescending(c => c.renderer is SpriteRenderer ? c.renderer.sortingOrder : 0)
 				.ThenByDescending(c => all.IndexOf(c.gameObject)).FirstOrDefault();
 		}
 
